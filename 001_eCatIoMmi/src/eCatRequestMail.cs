@@ -167,7 +167,7 @@ public class eCatRequestMail
             IntPtr ptrRcv = _handle.AddrOfPinnedObject();
 
             //ポインタ取得した値を　構造体変換して戻す
-            ptrRcv = (IntPtr)(ptrRcv.ToInt32() + 2);  //2バイト分進める
+            ptrRcv = ptrRcv + 2;  //2バイト分進める
             retStatus = (ushort)Marshal.PtrToStructure(ptrRcv, typeof(ushort));
 
             return (int)(retStatus);
@@ -292,18 +292,18 @@ public class eCatRequestMail
 
             MsgTB.woMsgID = (ushort)Marshal.PtrToStructure(ptrRcv, typeof(ushort));
 
-            ptrRcv = (IntPtr)(ptrRcv.ToInt32() + 2);  //2バイト分進める
+            ptrRcv = ptrRcv + 2;  //2バイト分進める
             MsgTB.woStatus = (ushort)Marshal.PtrToStructure(ptrRcv, typeof(ushort));
 
-            ptrRcv = (IntPtr)(ptrRcv.ToInt32() + 2);  //2バイト分進める
+            ptrRcv = ptrRcv + 2;  //2バイト分進める
             MsgTB.objResp = (uint)Marshal.PtrToStructure(ptrRcv, typeof(uint));
-            ptrRcv = (IntPtr)(ptrRcv.ToInt32() + 4);  //4バイト分進める
+            ptrRcv = ptrRcv + 4;  //4バイト分進める
             // Entries are read until the first one with dwErrLine 0, which acts as the terminator;
             // that entry is still stored.
             for (int i = 0; i < ErrSize; i++)
             {
                 ErrMsgTB.ErrTB[i] = (TAG_eCatReadHeader)Marshal.PtrToStructure(ptrRcv, typeof(TAG_eCatReadHeader));
-                ptrRcv = (IntPtr)(ptrRcv.ToInt32() + 8);  //8バイト分進める
+                ptrRcv = ptrRcv + 8;  //8バイト分進める
                 // A later failure inside this loop skips Free, because the empty catch swallows
                 // it.
                 if (ErrMsgTB.ErrTB[i].dwErrLine == 0)

@@ -174,7 +174,7 @@ namespace eCatIoMmi
       for (inLeft = 0; inLeft < unMax; inLeft++)
       {
         stDEF[inLeft] = (eCatHeader)Marshal.PtrToStructure(addr, typeof(eCatHeader));
-        addr = (IntPtr)((int)addr + unStSize);
+        addr = addr + (int)unStSize;
 
         // The first entry with an empty name ends the table, and unMax becomes the number of
         // entries before it.
@@ -220,16 +220,16 @@ namespace eCatIoMmi
         return;
       }
 
-      IntPtr addr = new IntPtr((UInt32)ulRt);
+      IntPtr addr = new IntPtr((long)ulRt);
 
-      UInt32 unUint = (UInt32)(int)addr;
+      long unUint = (long)addr;
       Console.WriteLine("スタートメモリ位置:" + unUint.ToString());
 
 
       for (inLeft = 0; inLeft < unMax; inLeft++)
       {
         stDEF[inLeft] = (eCatHeader)Marshal.PtrToStructure(addr, typeof(eCatHeader));
-        addr = (IntPtr)((int)addr + unStSize);
+        addr = addr + (int)unStSize;
         // As in fnGetDefData, an empty name ends the table and sets unMax to the count of entries
         // read.
         if (stDEF[inLeft].chName.Length == 0)

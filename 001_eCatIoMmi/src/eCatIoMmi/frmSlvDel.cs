@@ -72,9 +72,9 @@ namespace eCatIoMmi
         private string stApplicationName = "ELDENIA-ECAT Monitor";
 
         /// <summary>
-        /// Length of the per-column arrays. Slot 3 is never filled, so its header stays null.
+        /// Length of the per-column arrays, one per column (GRD_NO, GRD_PASSTITLE, GRD_PASS).
         /// </summary>
-        private int inColumnNum_Sales = 4;
+        private int inColumnNum_Sales = 3;
 
         /// <summary>
         /// コンストラクタ
@@ -234,8 +234,8 @@ namespace eCatIoMmi
             //------------------------------------------
             int inLoop = 0;
 
-            // Adds one column per header, including the unset fourth entry. Columns[i] therefore
-            // lines up with index i in every array.
+            // Adds one column per header. Columns[i] therefore lines up with index i in every
+            // array.
             foreach (string stHdName in stHeaderName)
             {
                 gridSlave.Columns.Add(stHdName, stHdName);

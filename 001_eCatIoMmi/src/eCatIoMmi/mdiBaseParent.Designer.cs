@@ -175,7 +175,7 @@ namespace eCatIoMmi
             this.chkMonitoring.Name = "chkMonitoring";
             this.chkMonitoring.Size = new System.Drawing.Size(90, 64);
             this.chkMonitoring.TabIndex = 6;
-            this.chkMonitoring.Text = "モニタ開始";
+            this.chkMonitoring.Text = "計測開始";
             this.chkMonitoring.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
             this.chkMonitoring.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.chkMonitoring.UseVisualStyleBackColor = true;

@@ -2514,6 +2514,8 @@ namespace eCatIoMmi
                     this.lblState.Text = Properties.Resources.LBLSTATE_CLEAR;
                     this.inINt_eCat_Flag = MMI_CTRL_RUN_ECAT;
                     this.timStartStatus.Enabled = false;
+                    // マスターステート表示を次の監視周期で描き直す
+                    this.byMState = 0xFF;
 
                     this.lblStartEnload.Visible = false;
 

@@ -1,0 +1,16 @@
+# make test : build everything and run the tests (under Xvfb on a machine without a display)
+# make run  : start the monitor with the stand-ins from stubs/ (see README.md)
+OUT = 001_eCatIoMmi/src/eCatIoMmi/bin/Debug/net48
+export MONO_IOMAP = all
+
+build:
+	$(MAKE) -C stubs
+	dotnet build 001_eCatIoMmi/src/eCatIoMmi
+
+test: build
+	dotnet test tests
+
+run: build
+	cd $(OUT) && mono eCatIoMmi.exe
+
+.PHONY: build test run
