@@ -25,7 +25,9 @@ public class StartupTests
         Assert.NotEmpty(Process.GetProcessesByName("eCatIoMnt"));
         // fnfirstDisp opened the grid of HdPath01
         frmView view = fx.Ui(() => mdi.MdiChildren.OfType<frmView>().Single());
-        Assert.Equal(new[] { "Input1", "Output1", "Output2" }, fx.Ui(() => view.ecDATA.Select(d => d.Name).ToArray()));
+        System.Windows.Forms.DataGridView grid = MonitorFixture.Field<System.Windows.Forms.DataGridView>(view, "gridMain");
+        Assert.Equal(new[] { "Input1", "Output1", "Output2" },
+            fx.Ui(() => grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => (string)r.Cells[2].FormattedValue).ToArray()));
         Assert.True(fx.WaitFor(() => MonitorFixture.Field<System.Windows.Forms.Label>(mdi, "lblState").Text == "Operational"));
     }
 

@@ -444,14 +444,16 @@ namespace eCatIoMmi
 
             //データグリッドソースを設定
             bindDataGridSrc = new BindingSource(ecDATA, string.Empty);
-            gridMain.DataSource = bindDataGridSrc;
             // Column numbers must follow the order set in InitializeComponent: 0 bit detection, 1
             // slave, 2 name, 3 offset, 4 length, 5 value, 6 bulk output, 7 write.
+            // The property names are set before the source, so the columns are bound from the
+            // first display on.
             gridMain.Columns[1].DataPropertyName = "SlaveNo";
             gridMain.Columns[2].DataPropertyName = "Name";
             gridMain.Columns[3].DataPropertyName = "Offset";
             gridMain.Columns[4].DataPropertyName = "Length";
             gridMain.Columns[5].DataPropertyName = "Value";
+            gridMain.DataSource = bindDataGridSrc;
 
             //監視周期を設定
             if (timerViewCycle.Interval != (int)solnoria.clsCommon.clsSytem.uiMoniCycle)
