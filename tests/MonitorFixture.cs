@@ -29,6 +29,7 @@ public sealed class MonitorFixture : IDisposable
 
     public MonitorFixture()
     {
+        EndEngine();    // left by an earlier run
         Directory.CreateDirectory(Dir);
         // the program takes its INI path and folder from the exe's path
         mono_runtime_set_main_args(1, new[] { Path.Combine(Dir, "eCatIoMmi.exe") });
@@ -105,7 +106,7 @@ public sealed class MonitorFixture : IDisposable
         return null;
     }
 
-    public bool Expect(string text) { return WaitMessage(m => m == text) != null; }
+    public bool Expect(string text, int ms = 10000) { return WaitMessage(m => m == text, ms) != null; }
 
     /// <summary>Closes the main window as the user does and waits until it is gone.</summary>
     public void Close(eCatIoMmi.mdiBaseParent mdi)
@@ -123,6 +124,8 @@ public sealed class MonitorFixture : IDisposable
             eCatIoMmi.mdiBaseParent mdi = Ui(() => eCatIoMmi.mdiBaseParent.GetInstance());
             if (Ui(() => mdi.IsDisposed))
             {
+                // a user starts it again only after the last engine has gone
+                Assert.True(WaitFor(() => System.Diagnostics.Process.GetProcessesByName("eCatIoMnt").Length == 0), "engine ended");
                 typeof(eCatIoMmi.mdiBaseParent).GetField("_mdiBaseParent_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 mdi = Ui(() => eCatIoMmi.mdiBaseParent.GetInstance());
             }
@@ -149,7 +152,13 @@ public sealed class MonitorFixture : IDisposable
 
     public void Dispose()
     {
-        // end the engine the way the monitor does when it closes with 連動停止
+        EndEngine();
+        try { Directory.Delete(Dir, true); } catch { }
+    }
+
+    /// <summary>Ends an engine the way the monitor does when it closes with 連動停止.</summary>
+    static void EndEngine()
+    {
         mnSharedMemory mem = new mnSharedMemory();
         if (mem.fnOpenMemory("eCatWinMem", 1) == 0)
         {
@@ -157,7 +166,6 @@ public sealed class MonitorFixture : IDisposable
             for (int t = 0; t < 50 && System.Diagnostics.Process.GetProcessesByName("eCatIoMnt").Length > 0; t++) Thread.Sleep(100);
             mem.fnCloseHandle();
         }
-        try { Directory.Delete(Dir, true); } catch { }
     }
 }
 

@@ -210,4 +210,26 @@ public class MonitorTests
         Assert.True(fx.WaitFor(() => clsCommon.clsSytem.stHdPath02 == ""));
         Assert.Equal(older, clsCommon.clsSytem.stHdPath01);
     }
+
+    [Fact]
+    public void Without_the_engine_monitoring_gives_E5002_and_closing_gives_up_with_E5012()
+    {
+        mdiBaseParent mdi = fx.Monitor;
+        Process engine = Process.GetProcessesByName("eCatIoMnt").Single();
+        mnSharedMemory mem = new mnSharedMemory();
+        Assert.Equal(0, mem.fnOpenMemory("eCatWinMem", 1));
+        mem.fnSetMemoryVal(mdiBaseParent.IO_STATUS_END, 4);
+        Assert.True(engine.WaitForExit(10000));
+        mem.fnCloseHandle();
+
+        CheckBox chk = Ctl<CheckBox>(mdi, "chkMonitoring");
+        fx.Ui(() => chk.Checked = true);
+        Assert.True(fx.Expect(Resources.E5002));
+        Assert.Equal(Resources.BTN_MONITOR_START, fx.Ui(() => chk.Text));
+
+        fx.Post(() => mdi.Close());
+        Assert.True(fx.Expect(Resources.NOTICE_0003));
+        Assert.True(fx.Expect(Resources.E5012, 15000), "E5012 " + string.Join("|", fx.Messages));
+        Assert.True(fx.WaitFor(() => mdi.IsDisposed), "closed " + string.Join("|", fx.Messages));
+    }
 }
