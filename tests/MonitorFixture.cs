@@ -140,6 +140,17 @@ public sealed class MonitorFixture : IDisposable
         }
     }
 
+    /// <summary>Sends a chosen definition file to the engine as 参照 does: in front of the history.</summary>
+    public bool Choose(eCatIoMmi.mdiBaseParent mdi, string csv)
+    {
+        return Ui(() =>
+        {
+            System.Collections.ArrayList list = (System.Collections.ArrayList)Call(mdi, "fnDefFileSort");
+            list.Insert(0, csv);
+            return (bool)Call(mdi, "fnIOSend", list);
+        });
+    }
+
     public static object Call(object o, string name, params object[] args)
     {
         return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);

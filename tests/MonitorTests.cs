@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -109,10 +108,7 @@ public class MonitorTests
         mdiBaseParent mdi = fx.Monitor;
         string old = clsCommon.clsSytem.stHdPath01;
         string csv = Csv("slave2.csv", "3,10,0,16,16,mm,Pos\n3,16,1,1,20,,Lamp\n");
-        ArrayList list = fx.Ui(() => (ArrayList)MonitorFixture.Call(mdi, "fnDefFileSort"));
-        list.Insert(0, csv);
-
-        Assert.True(fx.Ui(() => (bool)MonitorFixture.Call(mdi, "fnIOSend", list)));
+        Assert.True(fx.Choose(mdi, csv));
         Assert.Equal(new[] { "Pos", "Lamp" }, mdi.stDefTB.stDefMix.Take((int)mdi.stDefTB.unDefMixMax).Select(h => h.chName).ToArray());
         clsIniFileIo ini = new clsIniFileIo(fx.IniPath);
         Assert.Equal(csv, ini.fnIniStr("SYSTEM", "HdPath01", ""));
@@ -127,10 +123,7 @@ public class MonitorTests
         string old = clsCommon.clsSytem.stHdPath01;
         string[] names = mdi.stDefTB.stDefMix.Take((int)mdi.stDefTB.unDefMixMax).Select(h => h.chName).ToArray();
         string csv = Csv("bad.csv", "1,10,0,8,0,,A\nx,10,0,8,0,,B\n1,10,2,8,0,,C\n");
-        ArrayList list = fx.Ui(() => (ArrayList)MonitorFixture.Call(mdi, "fnDefFileSort"));
-        list.Insert(0, csv);
-
-        Assert.False(fx.Ui(() => (bool)MonitorFixture.Call(mdi, "fnIOSend", list)));
+        Assert.False(fx.Choose(mdi, csv));
         Assert.True(fx.Expect(string.Format(Resources.E1000, 2, csv)));
         string[] events = mdi.arrEventMegAll.Cast<string>().Select(l => l.Substring(25)).ToArray();
         Assert.Contains(string.Format(Resources.EVT_5008, 2), events);
