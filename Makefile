@@ -2,6 +2,7 @@
 # make run  : start the monitor with the stand-ins from stubs/ (see README.md)
 OUT = 001_eCatIoMmi/src/eCatIoMmi/bin/Debug/net48
 export MONO_IOMAP = all
+export LANG ?= C.UTF-8   # Mono's Encoding.Default, the monitor's ANSI code page, is UTF-8 only in a UTF-8 locale
 
 build:
 	$(MAKE) -C stubs

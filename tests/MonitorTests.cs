@@ -107,7 +107,8 @@ public class MonitorTests
     {
         mdiBaseParent mdi = fx.Monitor;
         string old = clsCommon.clsSytem.stHdPath01;
-        string csv = Csv("slave2.csv", "3,10,0,16,16,mm,Pos\n3,16,1,1,20,,Lamp\n");
+        Directory.CreateDirectory(Path.Combine(fx.Dir, "定義ファイル"));
+        string csv = Csv(Path.Combine("定義ファイル", "slave2.csv"), "3,10,0,16,16,mm,Pos\n3,16,1,1,20,,Lamp\n");
         Assert.True(fx.Choose(mdi, csv));
         Assert.Equal(new[] { "Pos", "Lamp" }, mdi.stDefTB.stDefMix.Take((int)mdi.stDefTB.unDefMixMax).Select(h => h.chName).ToArray());
         clsIniFileIo ini = new clsIniFileIo(fx.IniPath);

@@ -16,6 +16,8 @@ public class SharedMemoryTests
         uint v;
         b.fnGetMemoryVal(out v, 36);
         Assert.Equal(0x12345678u, v);
+        Assert.Equal(0, a.fnWriteMemory("計測", 8));
+        Assert.Equal("計測", b.fnReadMemory(8));
 
         mnSharedMemory ro = new mnSharedMemory();
         Assert.Equal(0, ro.fnOpenMemory("ecat-test-map"));

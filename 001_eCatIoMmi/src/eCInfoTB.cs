@@ -590,7 +590,7 @@ public class eCInfoTB
         IntPtr ptr = (IntPtr)(void*)pMemPtr;
         for (int index = 0; index < 16; ++index)
         {
-            numArray = Encoding.GetEncoding("shift_jis").GetBytes(listSlave[index].ToString());
+            numArray = Encoding.Default.GetBytes(listSlave[index].ToString());
             // Slot address is 2536 + 512 * index, e.g. index 15 gives 2536 + 7680 = 10216.
             num1 = num2 + (uint)(512 * index);
             this.fnInfoWrite((IntPtr)(void*)((byte*)(void*)ptr + num1), numArray, inCopySize);

@@ -1,7 +1,8 @@
 /* Stand-in for kernel32.dll on this Linux machine (libkernel32.so, loaded by
  * Mono through a dllmap and linked by the other stand-ins).  It provides only
  * what the callers use: named page-file-backed file mappings, kept in POSIX
- * shared memory, and the section+key forms of the INI profile functions.
+ * shared memory, CopyMemory, and the section+key forms of the INI profile
+ * functions.
  *
  * Mapping lifetime follows Windows: the object lives while some process holds
  * a handle (or a mapped view) of it.  Every handle keeps its own descriptor
@@ -310,6 +311,11 @@ uint32_t VirtualQuery(void *addr, void *mbi, int len)
     }
     pthread_mutex_unlock(&table_lock);
     return ret;
+}
+
+void CopyMemory(void *dst, const void *src, uint32_t len)
+{
+    memcpy(dst, src, len);
 }
 
 /* ------------------------------------------------------------------------ */
