@@ -20,5 +20,15 @@ public class FormatTests
         Assert.Equal("12C h", Row(10, 8, 0).Offset);
         Assert.Equal("8  ", Row(10, 8, 0).Length);
         Assert.Equal("Item", Row(10, 8, 0).Name);
+
+        // what the grid shows is read back in the same radix
+        foreach (int radix in new[] { 2, 8, 10, 16, 26 })
+        {
+            eCatBase row = Row(radix, 12, 0xAB);
+            row.Value = row.Value;
+            row.Offset = row.Offset;
+            Assert.Equal(0xAB, row._Value);
+            Assert.Equal(300, row._Offset);
+        }
     }
 }

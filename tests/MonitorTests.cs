@@ -51,6 +51,12 @@ public class MonitorTests
         frmEventLog hist = Open<frmEventLog>();
         Assert.Contains(fx.Ui(() => Ctl<ListBox>(hist, "listEventlog").Items.Cast<string>().ToArray()), l => l.EndsWith("テストイベント"));
         fx.Ui(() => hist.Close());
+        Assert.False(fx.Ui(() => hist.IsDisposed || hist.Visible));
+
+        // closing the application is not held up by the hidden window
+        FormClosingEventArgs exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+        fx.Ui(() => MonitorFixture.Call(hist, "frmEventLog_FormClosing", null, exit));
+        Assert.False(exit.Cancel);
     }
 
     void Settings(mdiBaseParent mdi, string cycle, string logCycle, bool logging, string button)
@@ -138,20 +144,31 @@ public class MonitorTests
     public void New_layout_dialog_shapes_the_grid()
     {
         mdiBaseParent mdi = fx.Monitor;
+        // the slave's output comes before its input in the table
+        Assert.True(fx.Choose(mdi, Csv("layout.csv", "4,16,1,8,0,,Lamp4\n4,10,0,16,8,mm,Pos4\n")));
         fx.Post(() => MonitorFixture.Call(mdi, "btnNew_Click", null, EventArgs.Empty));
         frmViewConfig conf = Open<frmViewConfig>();
         int before = fx.Ui(() => mdi.MdiChildren.Length);
-        int slave = fx.Ui(() => (int)mdi.stDefTB.stDefMix[(int)mdi.stDefTB.unDefMixMax - 1].woSlaveNo);
         fx.Ui(() =>
         {
             Ctl<RadioButton>(conf, "rdoViewSelect2").Checked = true;
-            Ctl<NumericUpDown>(conf, "numSlaveNumber").Value = slave;
+            Ctl<NumericUpDown>(conf, "numSlaveNumber").Value = 4;
+            Ctl<CheckBox>(conf, "chkOutputTarget").Checked = false;
             Ctl<RadioButton>(conf, "rdoValueHexa").Checked = true;
             Ctl<Button>(conf, "btnSave").PerformClick();
         });
         Assert.True(fx.WaitFor(() => mdi.MdiChildren.Length == before + 1));
         frmView view = fx.Ui(() => mdi.MdiChildren.OfType<frmView>().Single(v => v.fmVConf == conf));
-        Assert.True(fx.Ui(() => view.ecDATA.Count > 0 && view.ecDATA.All(d => d.SlaveNo == slave && d.ValueBase == 16)));
+        eCatBase pos = fx.Ui(() => view.ecDATA.Single());
+        Assert.Equal("Pos4", pos.Name);
+        Assert.Equal(16, pos.ValueBase);
+
+        // the input-only grid follows its own item, not the table's first one
+        CheckBox chk = Ctl<CheckBox>(mdi, "chkMonitoring");
+        fx.Ui(() => chk.Checked = true);
+        int first = fx.Ui(() => pos._Value);
+        Assert.True(fx.WaitFor(() => pos._Value != first), "value follows the engine");
+        fx.Ui(() => chk.Checked = false);
     }
 
     [Fact]

@@ -16,8 +16,13 @@ public class SharedMemoryTests
         uint v;
         b.fnGetMemoryVal(out v, 36);
         Assert.Equal(0x12345678u, v);
+        Assert.Equal(0, a.fnWriteMemory("計測値の保存", 8));
         Assert.Equal(0, a.fnWriteMemory("計測", 8));
         Assert.Equal("計測", b.fnReadMemory(8));
+        // text that reaches the end of the view is read up to there, and not beyond
+        Assert.Equal(0, a.fnWriteMemoryBytes(System.Text.Encoding.Unicode.GetBytes("AB"), 4092));
+        Assert.Equal("AB", b.fnReadMemory(4092));
+        Assert.Equal("", b.fnReadMemory(4096));
 
         mnSharedMemory ro = new mnSharedMemory();
         Assert.Equal(0, ro.fnOpenMemory("ecat-test-map"));

@@ -56,5 +56,9 @@ public class StartupTests
         Assert.Equal(0, value);
         new clsIniFileIo(ini).fnIniStw("SYSTEM", "WindowSize", "100");
         Assert.Equal(0, new clsCommon().fnIniRead(ref path, ref item, ref value));
+
+        uint whole = 0;
+        Assert.True(new clsIniFileIo(ini).fnIniReadValueAndCheckRange("SYSTEM", "NoSuchKey", "0xFFFFFFFF", 0u, 0xFFFFFFFFu, ref whole));
+        Assert.Equal(0xFFFFFFFFu, whole);
     }
 }

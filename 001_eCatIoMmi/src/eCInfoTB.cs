@@ -19,8 +19,8 @@ public class eCInfoTB
         dwProcStateOffset = 0, //!< dwProcState         (4byte) 
         dwProcCtrl = 4, //!<  dwProcCtrl          (4byte)
         dwIoMoinOffset = 8, //!<  dwIoMoni           (4byte)  
-        dwHdFileStateOffset = 12, //!<  dwHdFileState         (4byte) 
-        dwProcErrStOffset = 16, //!<  dwProcErrSt         (4byte) 
+        dwHdFileStateOffset = 528, //!<  dwHdFileState         (4byte) 
+        dwProcErrStOffset = 532, //!<  dwProcErrSt         (4byte) 
 
         /* eCatMntIni offset */
         dwMoniCycleOffset = 824, //!<  dwIoMoniCycle        (4byte) 
@@ -38,8 +38,8 @@ public class eCInfoTB
         dwInpSaveModeOffset = 9732, //!<  eCatSampling.dwSaveMode(4byte)
         dwOutpSaveOffset = 10544, //!<  eCatSampling.dwSave(4byte)
         dwOutpSaveModeOffset = 10548, //!<  eCatSampling.dwSaveMode(4byte)
-        dwMixSaveOffset = 11362, //!<  eCatSampling.dwSave(4byte)
-        dwMixSaveModeOffset = 11366, //!<  eCatSampling.dwSaveMode(4byte)
+        dwMixSaveOffset = 11360, //!<  eCatSampling.dwSave(4byte)
+        dwMixSaveModeOffset = 11364, //!<  eCatSampling.dwSaveMode(4byte)
         dwStartState = 12144,
         dwEndState = 12148,
     }
@@ -249,6 +249,7 @@ public class eCInfoTB
         stInfoTB = new eCInfoTB.eCatIFInfoTB();
         string s = "";
         byte* pDst = (byte*)(void*)Marshal.StringToHGlobalAnsi(s);
+        Marshal.FreeHGlobal((IntPtr)(void*)pDst);
         // The pointer comes from clsShaMem, so this method needs the constructor overload that
         // takes an mnSharedMemory. The parameterless constructor leaves clsShaMem null.
         byte* pMemPtr = this.clsShaMem.fnGetMemPtr();
@@ -307,8 +308,8 @@ public class eCInfoTB
         uint num2 = 0;
         uint num3 = 4;
         uint num4 = 8;
-        uint num5 = 12;
-        uint num6 = 16;
+        uint num5 = 528;
+        uint num6 = 532;
         // Offsets 824 to 856 go up in steps of 4, one per consecutive uint in stINI. They are
         // hard-coded byte positions with the same values as SetNumIFInfoOffset, not computed from
         // the struct layout.
@@ -324,6 +325,7 @@ public class eCInfoTB
         int num16 = Marshal.SizeOf(typeof(eCInfoTB.eCatIFInfoTB));
         string s = "";
         byte* pDst = (byte*)(void*)Marshal.StringToHGlobalAnsi(s);
+        Marshal.FreeHGlobal((IntPtr)(void*)pDst);
         byte* pMemPtr = this.clsShaMem.fnGetMemPtr();
         IntPtr ptr = (IntPtr)(void*)pMemPtr;
         switch (inSetDataNo)
@@ -403,6 +405,7 @@ public class eCInfoTB
         int num2 = Marshal.SizeOf(typeof(eCInfoTB.eCatIFInfoTB));
         string s = "";
         byte* pDst = (byte*)(void*)Marshal.StringToHGlobalAnsi(s);
+        Marshal.FreeHGlobal((IntPtr)(void*)pDst);
         byte* pMemPtr = mnShMem.fnGetMemPtr();
         IntPtr ptr = (IntPtr)(void*)pMemPtr;
         switch (inSetDataNo)
@@ -421,11 +424,11 @@ public class eCInfoTB
                 break;
             case 3:
                 stInfoTB.dwHdFileState = unSetData;
-                num1 = 12U;
+                num1 = 528U;
                 break;
             case 4:
                 stInfoTB.dwProcErrSt = unSetData;
-                num1 = 16U;
+                num1 = 532U;
                 break;
             case 5:
                 stInfoTB.stINI.dwMoniCycle = unSetData;
@@ -478,8 +481,8 @@ public class eCInfoTB
     {
         int inCopySize = 0;
         uint num1 = 0;
-        uint num2 = 56;
-        uint num3 = 312;
+        uint num2 = 536;
+        uint num3 = 16;
         uint num4 = 864;
         uint num5 = 928;
         uint num6 = 944;
@@ -495,6 +498,7 @@ public class eCInfoTB
         Marshal.SizeOf(typeof(eCInfoTB.eCatIFInfoTB));
         string s = "";
         byte* pDst = (byte*)(void*)Marshal.StringToHGlobalAnsi(s);
+        Marshal.FreeHGlobal((IntPtr)(void*)pDst);
         byte* pMemPtr = this.clsShaMem.fnGetMemPtr();
         IntPtr ptr = (IntPtr)(void*)pMemPtr;
         switch (inSetDataNo)
@@ -586,6 +590,7 @@ public class eCInfoTB
         int num3 = Marshal.SizeOf(typeof(eCInfoTB.eCatIFInfoTB));
         string s = "";
         byte* pDst = (byte*)(void*)Marshal.StringToHGlobalAnsi(s);
+        Marshal.FreeHGlobal((IntPtr)(void*)pDst);
         byte* pMemPtr = this.clsShaMem.fnGetMemPtr();
         IntPtr ptr = (IntPtr)(void*)pMemPtr;
         for (int index = 0; index < 16; ++index)

@@ -125,6 +125,7 @@ public class eCatRequestMail
             //変換
             Marshal.StructureToPtr(MsgTB, sendStrPtr, false);
             Marshal.Copy(sendStrPtr, sendStrArray, 0, size);
+            Marshal.FreeHGlobal(sendStrPtr);
 
             INtime.ntxSendRtDataBytes(inSendMsgMboxHdl, sendStrArray, size);
 
@@ -169,6 +170,7 @@ public class eCatRequestMail
             //ポインタ取得した値を　構造体変換して戻す
             ptrRcv = ptrRcv + 2;  //2バイト分進める
             retStatus = (ushort)Marshal.PtrToStructure(ptrRcv, typeof(ushort));
+            _handle.Free();
 
             return (int)(retStatus);
         }
@@ -280,8 +282,9 @@ public class eCatRequestMail
 
         try
         {
-            // This allocation is not used for parsing.
+            // This allocation is not used for parsing, and is freed at once.
             IntPtr SRPtr = Marshal.AllocHGlobal(size);
+            Marshal.FreeHGlobal(SRPtr);
 
             //固定化
             System.Runtime.InteropServices.GCHandle _handle = System.Runtime.InteropServices.GCHandle.Alloc(byReqMsg,

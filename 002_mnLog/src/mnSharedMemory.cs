@@ -50,7 +50,7 @@ public class mnSharedMemory
 		public static extern IntPtr CreateFileMapping(UIntPtr hFile, IntPtr lpFileMappingAttributes, uint flProtect, uint dwMaximumSizeHigh, uint dwMaximumSizeLow, string lpName);
 	[DllImport("kernel32.dll", SetLastError=true)]
 		public static extern IntPtr MapViewOfFile	(IntPtr hFileMappingObject,  UInt32 dwDesiredAccess, UInt32 dwFileOffsetHigh, UInt32 dwFileOffsetLow, UInt32 dwNumberOfBytesToMap);
-	[DllImport("kernel32.dll")]
+	[DllImport("kernel32.dll", EntryPoint = "RtlMoveMemory")]
 		public static extern void   CopyMemory	(IntPtr Destination, IntPtr Source, uint Length);
 	[DllImport("kernel32.dll")]
 		public static extern bool   UnmapViewOfFile(IntPtr lpBaseAddress);
@@ -212,9 +212,8 @@ public class mnSharedMemory
 
 			// アドレス取得
 			m_memAreaPointer = MapViewOfFile(m_memAreaHandle, ioType, 0, 0, 0); 
-			// Error 183 is treated as failure here. The handle is closed and -8 is returned.
-			int err = Marshal.GetLastWin32Error();
-			if( err != ERROR_ALREADY_EXISTS) {
+			// A failed map closes the handle and returns -8.
+			if (m_memAreaPointer != IntPtr.Zero) {
 				/// 取得したメモリ情報を取る。
 				if ( IntPtr.Size == 4 ) {
 		            VirtualQuery(m_memAreaPointer, &mbi, Marshal.SizeOf(mbi));
@@ -310,9 +309,9 @@ public class mnSharedMemory
 		{
 			return -2;
 		}
-		// Strings are stored as UTF-16, two bytes per char, with no terminating null written. For
-		// example, "abc" at offset 0 occupies bytes 0 to 5.
-		int nComp = strText.Length * 2;
+		// Strings are stored as UTF-16, two bytes per char, followed by a terminating null char.
+		// For example, "abc" at offset 0 occupies bytes 0 to 7.
+		int nComp = (strText.Length + 1) * 2;
 		if (nOffset + nComp > m_memAreaSize)
 		{
 			return -3;
@@ -323,11 +322,14 @@ public class mnSharedMemory
 		}
 		// This waits with no time limit until the named mutex is free.
 		m_Mutex.WaitOne(-1, true);
-		// The temporary unmanaged copy is freed before the mutex is released.
+		// The temporary unmanaged copy is freed before the mutex is released, also when the copy fails.
 		IntPtr strPointer = Marshal.StringToHGlobalUni(strText);
-		mnSharedMemory.CopyMemory(m_memAreaPointer + nOffset, strPointer, (UInt32)nComp);
-		Marshal.FreeHGlobal(strPointer);
-		m_Mutex.ReleaseMutex();
+		try {
+			mnSharedMemory.CopyMemory(m_memAreaPointer + nOffset, strPointer, (UInt32)nComp);
+		} finally {
+			Marshal.FreeHGlobal(strPointer);
+			m_Mutex.ReleaseMutex();
+		}
 		return 0;
 	}
 
@@ -344,16 +346,17 @@ public class mnSharedMemory
             if (nOffset < 0) {
                 return("");
             }
-            // An offset equal to the size passes this check. The read then runs until it finds a
-            // zero char.
-            if (nOffset > m_memAreaSize) {
+            if (nOffset >= m_memAreaSize) {
                 return("");
             }
             m_Mutex.WaitOne(-1, true);
-		    // Reading stops at the first zero char, so text written without a terminator runs into
-		    // whatever bytes follow it.
-		    string strResult = Marshal.PtrToStringUni((IntPtr)(m_memAreaPointer + nOffset));
+		    // Reading stops at the first zero char or at the end of the view.
+		    string strResult = Marshal.PtrToStringUni((IntPtr)(m_memAreaPointer + nOffset), (int)(m_memAreaSize - nOffset) / 2);
 		    m_Mutex.ReleaseMutex();
+		    int nEnd = strResult.IndexOf('\0');
+		    if (nEnd >= 0) {
+		        strResult = strResult.Substring(0, nEnd);
+		    }
             return strResult;
         }
 		catch

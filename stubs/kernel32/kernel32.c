@@ -1,8 +1,8 @@
 /* Stand-in for kernel32.dll on this Linux machine (libkernel32.so, loaded by
  * Mono through a dllmap and linked by the other stand-ins).  It provides only
  * what the callers use: named page-file-backed file mappings, kept in POSIX
- * shared memory, CopyMemory, and the section+key forms of the INI profile
- * functions.
+ * shared memory, RtlMoveMemory (CopyMemory), and the section+key forms of the
+ * INI profile functions.
  *
  * Mapping lifetime follows Windows: the object lives while some process holds
  * a handle (or a mapped view) of it.  Every handle keeps its own descriptor
@@ -313,9 +313,9 @@ uint32_t VirtualQuery(void *addr, void *mbi, int len)
     return ret;
 }
 
-void CopyMemory(void *dst, const void *src, uint32_t len)
+void RtlMoveMemory(void *dst, const void *src, uint32_t len)
 {
-    memcpy(dst, src, len);
+    memmove(dst, src, len);
 }
 
 /* ------------------------------------------------------------------------ */

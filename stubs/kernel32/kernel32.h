@@ -26,7 +26,7 @@ void    *MapViewOfFile(void *h, uint32_t access, uint32_t offHigh,
 int      UnmapViewOfFile(void *base);
 int      CloseHandle(void *h);
 uint32_t VirtualQuery(void *addr, void *mbi, int len);
-void     CopyMemory(void *dst, const void *src, uint32_t len);
+void     RtlMoveMemory(void *dst, const void *src, uint32_t len);
 
 int GetPrivateProfileString(const char *section, const char *key,
                             const char *def, char *buf, int size,

@@ -175,11 +175,10 @@ namespace CsNtxAPI
 
                 uReadLength = (uint)(INtime.ntxGetRtSize(hNtxHandl));
 
-                // The length is clamped to the object's size, but unStartOffset is not taken into
-                // account, so offset plus length may pass the end.
-                if (uReadLength < unReadLength)
+                // The length is clamped to the bytes from unStartOffset to the object's end.
+                if (uReadLength - unStartOffset < unReadLength)
                 {
-                    unReadLength = uReadLength;
+                    unReadLength = uReadLength - unStartOffset;
                 }
 
                 INtime.ntxReadRtBytes(hNtxHandl ,  (int)unStartOffset ,   byBuffer ,   (int)unReadLength );
@@ -189,9 +188,8 @@ namespace CsNtxAPI
             }
             catch (INtimeException e) // Ｎｔｘ例外処理
             {
-                // Unlike fnGetSize the status is not forced negative, so a positive INtime status
-                // can be mistaken for the success value 0.
-                inRetStatus = e.status ;
+                // As in fnGetSize the sign bit is forced, so every INtime error comes back negative.
+                inRetStatus = e.status | int.MinValue;
             }
             catch (Exception e) // 汎用例外処理
             {
@@ -225,8 +223,8 @@ namespace CsNtxAPI
                 return (int)(-1);
             }
 
-            //UInt32型をIntPtr型に変換
-            IntPtr hAreaPtr = new IntPtr((Int64)(uint)uPtr);
+            //UInt64型をIntPtr型に変換
+            IntPtr hAreaPtr = new IntPtr((Int64)uPtr);
 
             unsApi.SetMemory(hAreaPtr, inSet, inSetSize);   // 送信バッファの初期化(位置　並び替え)
             return (int)(0);

@@ -49,11 +49,11 @@ namespace MelneRa
         public static extern Int16 ntxFreeRtMemory(Int32 hObject);
 
         /// <summary>
-        /// The returned native string is marshalled by the default string rules, so the caller gets
-        /// a managed copy.
+        /// The returned native string is a constant owned by the library, so it comes back as a
+        /// pointer that must not be freed; Marshal.PtrToStringAnsi gives the managed copy.
         /// </summary>
         [DllImport("NTX.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern string ntxGetRtErrorName(Int16 Status);
+        public static extern IntPtr ntxGetRtErrorName(Int16 Status);
         
         /// <summary>
         /// Mailbox creation is bound to ntxext.dll instead of NTX.dll, so both libraries must be

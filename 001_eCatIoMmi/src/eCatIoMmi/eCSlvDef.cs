@@ -97,7 +97,9 @@ namespace eCatIoMmi
       InfoTB.fnGetIFInfoTB(ref stIFInfo);
 
       sw.Stop();
-      Console.WriteLine("fnGetIFInfoTB() : {0}ms ", sw.Elapsed.Milliseconds);
+      Console.WriteLine("fnGetIFInfoTB() : {0}ms ", sw.ElapsedMilliseconds);
+      sw.Reset();
+      sw.Start();
 
 
       inSlvDefInSize = mnApi.fnGetSize(strNodeName, null, strSlvDefInName);
@@ -113,7 +115,7 @@ namespace eCatIoMmi
       fnGetDefData2(strNodeName, strSlvDefInName, (UInt32)inSlvDefInSize, ref stDefIn, ref unDefInMax);
 
       sw.Stop();
-      Console.WriteLine("fnGetDefData2(In ) : {0}ms ", sw.Elapsed.Milliseconds);
+      Console.WriteLine("fnGetDefData2(In ) : {0}ms ", sw.ElapsedMilliseconds);
       sw.Reset();
       sw.Start();
 
@@ -121,7 +123,7 @@ namespace eCatIoMmi
       fnGetDefData2(strNodeName, strSlvDefOutName, (UInt32)inSlvDefOutSize, ref stDefOut, ref unDefOutMax);
     
       sw.Stop();
-      Console.WriteLine("fnGetDefData2(Out) : {0}ms ", sw.Elapsed.Milliseconds);
+      Console.WriteLine("fnGetDefData2(Out) : {0}ms ", sw.ElapsedMilliseconds);
       sw.Reset();
       sw.Start();
 
@@ -129,7 +131,7 @@ namespace eCatIoMmi
       fnGetDefData2(strNodeName, strSlvDefMixName, (UInt32)inSlvDefMixSize, ref stDefMix, ref unDefMixMax);
 
       sw.Stop();
-      Console.WriteLine("fnGetDefData2(Mix) : {0}ms ", sw.Elapsed.Milliseconds);
+      Console.WriteLine("fnGetDefData2(Mix) : {0}ms ", sw.ElapsedMilliseconds);
 
 
       return true;
@@ -200,8 +202,8 @@ namespace eCatIoMmi
 
       unStSize = (UInt32)Marshal.SizeOf(typeof(eCatHeader));
       unMax = unSize / unStSize;
-      // An array left from an earlier call is reused as it is and not reallocated.
-      if (stDEF == null)
+      // An array left from an earlier call is reused only while the table keeps its size.
+      if (stDEF == null || stDEF.Length != unMax)
       {
         stDEF = new eCatHeader[unMax];
       }
@@ -238,6 +240,8 @@ namespace eCatIoMmi
           break;
         }
       }
+      // The records have been copied out, so the segment is unmapped again.
+      unsApi.UmMapMemory((Int32)inRet);
 
       }
       catch (Exception)

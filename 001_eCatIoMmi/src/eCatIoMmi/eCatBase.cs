@@ -137,9 +137,9 @@ namespace eCatIoMmi
             set{
                 try            
                 {
-                    // Parsing is decimal only, so text shown in hex or with its " h" suffix does
-                    // not round-trip and becomes 0.
-                    _Value = int.Parse(value);
+                    // The text is read as the getter shows it: the digits before the first space,
+                    // in the row's radix (2, 8 or 16; decimal for the others).
+                    _Value = Convert.ToInt32(value.Split(' ')[0], (ValueBase == 2 || ValueBase == 8 || ValueBase == 16) ? ValueBase : 10);
                 }
                 catch
                 {
@@ -178,7 +178,7 @@ namespace eCatIoMmi
             {
                 try
                 {
-                    _Offset = int.Parse(value);
+                    _Offset = Convert.ToInt32(value.Split(' ')[0], (OffsetBase == 16) ? 16 : 10);
                 }
                 catch { _Offset = 0; }
             }
@@ -212,7 +212,7 @@ namespace eCatIoMmi
             {
                 try
                 {
-                    _Length = int.Parse(value);
+                    _Length = Convert.ToInt32(value.Split(' ')[0], (LengthBase == 16) ? 16 : 10);
                 }
                 catch { _Length = 0; }
             }

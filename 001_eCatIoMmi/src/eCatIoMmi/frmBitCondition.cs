@@ -442,17 +442,18 @@ namespace eCatIoMmi
             // 高速起動による表示が崩れる対策
             try
             {
-                // An empty or unparsable box throws. All three boxes are then reset to "0",
-                // because they are always converted together.
-                unUp = Convert.ToUInt32(txtUp.Text);
-                unDown = Convert.ToUInt32(txtDown.Text);
-                unEqual = Convert.ToUInt32(txtEqual.Text);
+                // An empty box counts as 0. An unparsable box throws, and all three boxes are then
+                // reset to "0", because they are always converted together.
+                unUp = (txtUp.Text == "") ? 0 : Convert.ToUInt32(txtUp.Text);
+                unDown = (txtDown.Text == "") ? 0 : Convert.ToUInt32(txtDown.Text);
+                unEqual = (txtEqual.Text == "") ? 0 : Convert.ToUInt32(txtEqual.Text);
             }
             catch
             {
                 txtUp.Text = "0";
                 txtDown.Text = "0";
                 txtEqual.Text = "0";
+                fnMaxCaution();
                 return;
             }
 
@@ -489,16 +490,17 @@ namespace eCatIoMmi
             try
             {
                 // Lower-case hex digits from the key filter are accepted by the base-16 parse. An
-                // empty box throws and resets all three to "0".
-                unUp = Convert.ToUInt32(txtUp.Text,16);
-                unDown = Convert.ToUInt32(txtDown.Text,16);
-                unEqual = Convert.ToUInt32(txtEqual.Text, 16);
+                // empty box counts as 0.
+                unUp = (txtUp.Text == "") ? 0 : Convert.ToUInt32(txtUp.Text,16);
+                unDown = (txtDown.Text == "") ? 0 : Convert.ToUInt32(txtDown.Text,16);
+                unEqual = (txtEqual.Text == "") ? 0 : Convert.ToUInt32(txtEqual.Text, 16);
             }
             catch
             {
                 txtUp.Text = "0";
                 txtDown.Text = "0";
                 txtEqual.Text = "0";
+                fnMaxCaution();
                 return;
             }
 

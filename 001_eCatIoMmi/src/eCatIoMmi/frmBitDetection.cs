@@ -149,6 +149,7 @@ namespace eCatIoMmi {
             // If the sub-dialog is cancelled, the button image and the stored condition stay as
             // they were.
             if (System.Windows.Forms.DialogResult.OK != fmBitCondition.ShowDialog(this)) {
+                fmBitCondition.Dispose();
                 return;
             }
 
@@ -180,6 +181,7 @@ namespace eCatIoMmi {
             ListOneHeader[inHeaderNo].uiCondition[inAndNo] = fmBitCondition._uiCondition;
             ListOneHeader[inHeaderNo].uiValue[inAndNo] = fmBitCondition._uiValue;
             ListOneHeader[inHeaderNo].strMemo[inAndNo] = fmBitCondition._strMemo;
+            fmBitCondition.Dispose();
         }
 
         /// <summary>
@@ -201,7 +203,7 @@ namespace eCatIoMmi {
 
             fnCreateCondition();                         //条件を作成
             this.alCondition.Add(0);                    //条件フラグリストに条件を加える
-            ListOneHeader.Add(this.BitDetTB);
+            ListOneHeader.Add(new BitDetectionTB());    //行ごとの条件
         }
 
         /// <summary>
@@ -214,13 +216,15 @@ namespace eCatIoMmi {
 
             // Each checked row is removed. The layout positions of the first removed row become
             // the starting point for repacking the remaining rows, and the indexes of unchecked
-            // rows are collected in alTmp in ascending order.
+            // rows are collected in alTmp in ascending order. alTmp.Count rows stay before row i,
+            // so that is row i's index in ListOneHeader.
             for (int i = 0; i < this.alCondition.Count; i++) {
                 if (Convert.ToInt32(this.alCondition[i]) == 1) {
                     //スクロールバーを一番上に
                     pnlCondition.AutoScrollPosition = new System.Drawing.Point(0, 0);
 
                     fnDeleteCondition(i);                 //条件を削除
+                    ListOneHeader.RemoveAt(alTmp.Count);
 
                     if (inNo == 0) {
                         this.inFastDelbtnTop = this.inNextbtnTop;
@@ -228,8 +232,6 @@ namespace eCatIoMmi {
                         this.inFastDeltxtTop = this.inNexttxtTop;
                         this.inFastDelchkTop = this.inNextchkTop;
                         inNo = 1;
-
-                        ListOneHeader.RemoveAt(i);
                     }
                 } else {
                     alTmp.Add(i);
@@ -376,6 +378,7 @@ namespace eCatIoMmi {
                 // layout can continue from where this row was.
                 this.inNextbtnTop = ctl[0].Top;
                 this.pnlCondition.Controls.Remove((Button)ctl[0]);
+                ctl[0].Dispose();
 
                 Control[] ctll;
                 ctll = this.Controls.Find("lbl_" + inNo + "_" + j, true);
@@ -384,6 +387,7 @@ namespace eCatIoMmi {
 
                 this.inNextlblTop = ctll[0].Top;
                 this.pnlCondition.Controls.Remove((Label)ctll[0]);
+                ctll[0].Dispose();
             }
 
             //メモテキストボックスを削除
@@ -394,6 +398,7 @@ namespace eCatIoMmi {
 
             this.inNexttxtTop = ctt[0].Top;
             this.pnlCondition.Controls.Remove((TextBox)ctt[0]);
+            ctt[0].Dispose();
 
             //チェックボックスを削除
             Control[] ctc;
@@ -403,6 +408,7 @@ namespace eCatIoMmi {
 
             this.inNextchkTop = ctc[0].Top;
             this.pnlCondition.Controls.Remove((CheckBox)ctc[0]);
+            ctc[0].Dispose();
         }
 
         /// <summary>

@@ -25,6 +25,9 @@ namespace eCatIoMmi
             //この呼び出しは、Windows フォーム デザイナで必要です。
             InitializeComponent();
 
+            // The designer checks the buttons before their handlers are attached, so the fields
+            // are read from them once here.
+            fnrdoNowDisp();
         }
 
         // --------------------------------------------------------
@@ -150,8 +153,6 @@ namespace eCatIoMmi
             // --- ビット位置の設定 ---
             if (this.rdoPointDeci.Checked)
             {
-                // Until a CheckedChanged event fires, all three fields stay 0, even though the
-                // designer starts every group on decimal.
                 this.inPoint = 10;
             }
             else

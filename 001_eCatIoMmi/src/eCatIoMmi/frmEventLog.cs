@@ -99,10 +99,10 @@ namespace eCatIoMmi
         {
             // 終了処理キャンセル
             this.Visible = false;
-            // Cancelling the close keeps the instance alive, so the shared list and the form can
-            // be shown again. This also cancels closes started by the system or the owning form,
-            // so the owner must dispose of it directly.
-            e.Cancel = true;
+            // Cancelling the user's close keeps the instance alive, so the shared list and the form
+            // can be shown again. Closes started by the system, the application or the owning form
+            // go through.
+            e.Cancel = (e.CloseReason == CloseReason.UserClosing);
         }
 
         // -----------------------------------------------------------------------

@@ -199,10 +199,10 @@ namespace eCatIoMmi
             // ポインタ変換用文字列
             string sp = "";
             // This buffer is only used to create a pointer variable. The pointer is replaced
-            // straight away and the HGlobal is never freed, so each call leaks one small
-            // allocation.
+            // straight away, so the HGlobal is freed at once.
             IntPtr ip = Marshal.StringToHGlobalAnsi(sp);
             byte* pb = (byte*)ip.ToPointer(); ;
+            Marshal.FreeHGlobal(ip);
 
             // MMFの設定ポインタを取得
             pb = clsShaMem.fnGetMemPtr();
@@ -233,6 +233,7 @@ namespace eCatIoMmi
             // Same unused allocation as in the read.
             IntPtr ip = Marshal.StringToHGlobalAnsi(sp);
             byte* pb = (byte*)ip.ToPointer(); ;
+            Marshal.FreeHGlobal(ip);
 
             // MMFの設定ポインタを取得
             pb = clsShaMem.fnGetMemPtr();

@@ -424,11 +424,10 @@ namespace eCatIoMmi
                 // 画面表示初期化
                 //-------------------------------------------
                 fuDispInit();
-            }
 
-            // Set even when the user cancels, so the caller sees RTN_DELETE whenever the
-            // confirmation box was shown.
-            inRtn = RTN_DELETE;
+                // Set only when the history was cleared; a cancel leaves inRtn as it was.
+                inRtn = RTN_DELETE;
+            }
         }
 
         /// <summary>
@@ -487,7 +486,7 @@ namespace eCatIoMmi
         private bool fnMemWrite_Ini_Slv(ArrayList listSlave)
         {
             UInt32 inSlvMemPath 
-                = 992u;
+                = 2536u;
             int inSlvPathSzBt   
                 = 512;
             uint inAddress;
@@ -495,20 +494,21 @@ namespace eCatIoMmi
 
             for (int inLoop = 0; inLoop < 16; inLoop++)
             {
-                // GetBytes returns a new array of exactly the encoded length, so the 512-byte
-                // buffer made above is replaced. Only the encoded bytes are written, not a padded
-                // 512-byte slot.
-                strbuf = System.Text.Encoding.GetEncoding("shift_jis").GetBytes(listSlave[inLoop].ToString());
+                // GetBytes returns a new array of exactly the encoded length. It is padded with
+                // zeros to the whole 512-byte slot, so a longer old path leaves nothing behind.
+                // The ANSI code page is the one the block is read back with.
+                strbuf = System.Text.Encoding.Default.GetBytes(listSlave[inLoop].ToString());
+                Array.Resize(ref strbuf, inSlvPathSzBt);
 
-                // Each path has a fixed 512-byte slot starting at 992. For example, index 3 is
-                // written at 992 + 3*512 = 2528.
+                // Each path has a fixed 512-byte slot starting at 2536 (chHdPath01). For example,
+                // index 3 is written at 2536 + 3*512 = 4072.
                 inAddress = (uint)(inSlvMemPath + (inSlvPathSzBt * inLoop));
 
                 // 共通情報の領域へ書き込み。
                 clsShaMem.fnWriteMemoryBytes(strbuf, (int)inAddress);
 
-                // Clears by character count, not byte count. With Shift_JIS, multi-byte characters
-                // make the byte array longer than this count.
+                // Clears by character count, not byte count. With a multi-byte code page,
+                // multi-byte characters make the byte array longer than this count.
                 Array.Clear(strbuf, 0, listSlave[inLoop].ToString().Length);
             }
 

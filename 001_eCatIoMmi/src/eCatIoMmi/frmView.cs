@@ -271,21 +271,9 @@ namespace eCatIoMmi
                 ecDATA = new List<eCatBase>();
 
                 //EtherCATマスタ情報の構造体を取得(スレーブ毎は、fnGetSlaveDataを参照)
-                if (fmVConf.InputState)
-                {
-                    if (fmVConf.OutputState)
-                    {
-                        stDEF = stDfTB.stDefMix;
-                    }
-                    else
-                    {
-                        stDEF = stDfTB.stDefIn;
-                    }
-                }
-                else
-                {
-                    stDEF = stDfTB.stDefOut;
-                }
+                // The refresh reads values back from stDefMix by the stored index, so the rows
+                // always come from stDefMix; input-only and output-only pick by IoState below.
+                stDEF = stDfTB.stDefMix;
 
                 //for 入力の数だけ
                 foreach (eCSlvDef.eCatHeader i in stDEF)
@@ -298,7 +286,8 @@ namespace eCatIoMmi
                     }
 
                     //対象のスレーブアドレスであるか判別する
-                    if (i.woSlaveNo == fmVConf.TargetSlave)
+                    if (i.woSlaveNo == fmVConf.TargetSlave
+                        && (fmVConf.InputState ? (fmVConf.OutputState || i.byIoState == 0) : i.byIoState == 1))
                     {
                         //データグリッドソースに設定する配列
                         ecDATA.Add(new eCatBase(i.woSlaveNo, i.chName, (int)i.dwOffset, fmVConf.inPoint,
@@ -310,8 +299,8 @@ namespace eCatIoMmi
 
                     }
 
-                    // Counts every entry of the chosen table, including other slaves, so the
-                    // stored index is the position in that table.
+                    // Counts every entry, including other slaves and skipped directions, so the
+                    // stored index is the position in stDefMix.
                     index++;
                 }
             }
@@ -603,6 +592,7 @@ namespace eCatIoMmi
                 fmMemWrite = new frmMemWrite(ref stDfTB, ecDATA[dgvw.CurrentCell.RowIndex], ref fmMdiConfig, ref MonitoringBtn, dgvw.CurrentCell.RowIndex);
                 fmMemWrite.StartPosition = FormStartPosition.CenterScreen;
                 fmMemWrite.ShowDialog(this);
+                fmMemWrite.Dispose();
             }
             catch
             {
@@ -670,9 +660,8 @@ namespace eCatIoMmi
                     ecDATA[i].ValueBase = tmpValBase;
                 }
 
-                // ArrayNo indexes the freshly fetched stDefMix table, so it is only right when the
-                // row was built from stDefMix at the same position; rows built from stDefIn or
-                // stDefOut in the single-slave view carry their index in that other table.
+                // ArrayNo indexes the freshly fetched stDefMix table; every view stores the row's
+                // position in stDefMix.
                 if (ecDATA[i]._Value != (int)stDEF[ecDATA[i].ArrayNo].qwValue)
                 {
                     // qwValue is cast to int, so wider values keep only their low 32 bits.
@@ -704,9 +693,7 @@ namespace eCatIoMmi
 
             //ストップウォッチを停止
             this.spwStopWatch.Stop();
-            // Elapsed.Milliseconds is only the millisecond part of the time span, so a run of 1.2
-            // s shows as 200 ms.
-            this.toolbarRunningTime.Text = string.Format("データ更新処理時間 : {0}ms", this.spwStopWatch.Elapsed.Milliseconds);
+            this.toolbarRunningTime.Text = string.Format("データ更新処理時間 : {0}ms", this.spwStopWatch.ElapsedMilliseconds);
         }
 
         //監視周期タイマ

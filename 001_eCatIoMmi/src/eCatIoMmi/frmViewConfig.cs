@@ -274,6 +274,7 @@ namespace eCatIoMmi
                 TargetSlave = setViewConfig.TargetSlave;
                 InputState = setViewConfig.InputState;
                 OutputState = setViewConfig.OutputState;
+                ItemsState = setViewConfig.ItemsState;
 
                 stDfTB = setViewConfig.stDfTB;
 
@@ -317,10 +318,12 @@ namespace eCatIoMmi
                 chkOutputAll.Checked = OutputState;
                 chkOutputTarget.Checked = OutputState;
 
-                // These colours are not written back to lblColorInput/lblColorOutput. Those labels
-                // keep their designer colours, and btnSave_Click reads them from the labels.
+                // The colours go to lblColorInput/lblColorOutput as well, because btnSave_Click
+                // reads them from the labels.
                 InputBackColor = setViewConfig.InputBackColor;
                 OutputBackColor = setViewConfig.OutputBackColor;
+                lblColorInput.BackColor = InputBackColor;
+                lblColorOutput.BackColor = OutputBackColor;
                 inPoint = setViewConfig.inPoint;
                 inWidth = setViewConfig.inWidth;
                 inValue = setViewConfig.inValue;
@@ -490,6 +493,8 @@ namespace eCatIoMmi
             };
 
             //---->| 例プレビュー
+            // Load builds the preview again, so the rows of an earlier build are removed first.
+            grdSample.Rows.Clear();
             grdSample.Rows.Add("Slave 1_Input_Sample", "0xF4", "16", "65535");
             // Fixed preview rows. Row 0 takes the input colour and row 1 the output colour in
             // fnSetSampleGridColor.
@@ -1025,9 +1030,10 @@ namespace eCatIoMmi
         /// <param name="e">e</param>
         private void btnFontDlg_Click(object sender, EventArgs e)
         {
-            // The picker opens on the staged font, so repeated changes start from the last choice,
-            // not the saved one.
+            // The picker opens on the staged font and colour, so repeated changes start from the
+            // last choice, not the saved one.
             fonDigList.Font = _ViewFont;
+            fonDigList.Color = _ViewForeColor;
             fonDigList.FontMustExist = true;
             fonDigList.AllowVerticalFonts = false;
             fonDigList.ShowColor = true;

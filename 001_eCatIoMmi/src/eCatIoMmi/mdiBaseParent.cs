@@ -177,9 +177,9 @@ namespace eCatIoMmi
             /// <summary>モニタ動作状態</summary>
             dwIoMoin = 0x008,
             /// <summary>ハンドラファイル選択状態</summary>
-            dwHdFileState = 0x0C,
+            dwHdFileState = 0x0210,
             /// <summary>エラーステータス</summary>
-            dwProcErrSt = 0x0010,
+            dwProcErrSt = 0x0214,
 
             /// <summary>モニタ取得周期</summary>
             dwMoniCycle = 0x338, // 824,
@@ -208,8 +208,8 @@ namespace eCatIoMmi
             dwInpSaveMode = 0x2604,
             dwOutpSave = 0x2930,
             dwOutpSaveMode = 0x2934,
-            dwMixSave = 0x2C62,
-            dwMixSaveMode = 0x2C66,
+            dwMixSave = 0x2C60,
+            dwMixSaveMode = 0x2C64,
         } ;
 
         /// <summary>
@@ -1379,8 +1379,7 @@ namespace eCatIoMmi
         /// <returns></returns>
         private bool fnMemWrite_Ini_Slv(ArrayList listSlave)
         {
-            // Paths are copied into the local struct between two reads and never written back, so
-            // the second read overwrites them with the shared copy.
+            // Paths are copied into the local struct between a read and a write of the shared block.
             fneCatIFInfoTB_Read();
 
             eCatTB_ShaMem.stINI.chHdPath01 = solnoria.clsCommon.clsSytem.stHdPath01;
@@ -1399,7 +1398,7 @@ namespace eCatIoMmi
             eCatTB_ShaMem.stINI.chHdPath14 = solnoria.clsCommon.clsSytem.stHdPath14;
             eCatTB_ShaMem.stINI.chHdPath15 = solnoria.clsCommon.clsSytem.stHdPath15;
             eCatTB_ShaMem.stINI.chHdPath16 = solnoria.clsCommon.clsSytem.stHdPath16;
-            fneCatIFInfoTB_Read();
+            fneCatIFInfoTB_Write();
             return true;
         }
 
@@ -2125,8 +2124,9 @@ namespace eCatIoMmi
                 }
                 return true;
             }
-            catch
+            catch (Exception exp)
             {
+                fnAddEventLog(exp.Message);
                 return false;
             }
         }
@@ -2166,8 +2166,7 @@ namespace eCatIoMmi
         private unsafe void fnGetMaliHan(ref uint uiMHan,ref uint uiRMHan)
         {
 
-            string PtrStr = "";
-            System.IntPtr ptr = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(PtrStr); //ポインタを取得する
+            System.IntPtr ptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(4); //ポインタを取得する
             // The engine's request and reply mailbox handles are 32-bit values at offsets 0x2C and
             // 0x30 of the shared block.
             int inoffsetM = 0x0000002C;
@@ -2182,6 +2181,7 @@ namespace eCatIoMmi
 
             clsShaMem.fnReadMemoryPtr((byte*)intPtrStr_M, inLen, inoffsetR);
             uiRMHan = Convert.ToUInt32(*intPtrStr_M);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(ptr);
 
 
 
@@ -2245,6 +2245,7 @@ namespace eCatIoMmi
             string PtrStr = "";
             System.IntPtr ptrBit = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(PtrStr);
             byte* intPtr = (byte*)ptrBit.ToPointer();
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(ptrBit);
 
             intPtr = clsShaMem.fnGetMemPtr();
 
@@ -2267,6 +2268,7 @@ namespace eCatIoMmi
             string PtrStr = "";
             System.IntPtr ptrBit = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(PtrStr);
             byte* intPtr = (byte*)ptrBit.ToPointer();
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(ptrBit);
 
             intPtr = clsShaMem.fnGetMemPtr();
 

@@ -674,11 +674,10 @@ namespace solnoria
                 cG_srExType = e.GetType().ToString();
                 return (clsErr.fnGetErr(usStrFind, e, lclsnc));
             }
-            // A miss (-1) is mapped to 0, so "not found" and "found at the start" give the same
-            // result.
+            // A miss (-1) is reported as an error, so it cannot be taken for a match at the start.
             if (inpoint < 0)
             {
-                inpoint = 0;
+                return (clsErr.fnGetErr(usStrFind, null, 2));
             }
             // The cast keeps only the low 16 bits, so a match at index 65536 or later wraps
             // around.
@@ -1049,8 +1048,9 @@ namespace solnoria
             int iLen = System.Runtime.InteropServices.Marshal.SizeOf(objDes);
             try
             {
-                // Only bySrc.Length bytes are allocated, so PtrToStructure reads past the block
-                // when the array is shorter than the structure.
+                // A shorter array is padded with zeros to the structure size, so PtrToStructure
+                // stays inside the block.
+                System.Array.Resize(ref bySrc, System.Math.Max(bySrc.Length, iLen));
                 pDest = System.Runtime.InteropServices.Marshal.AllocHGlobal(bySrc.Length);
                 lclerr = 2;
                 System.Runtime.InteropServices.Marshal.Copy(bySrc, 0, pDest, bySrc.Length);    //zñoCg¨
@@ -1732,6 +1732,7 @@ namespace solnoria
             int iLen = System.Runtime.InteropServices.Marshal.SizeOf(objDes);
             try
             {
+                System.Array.Resize(ref bySrc, System.Math.Max(bySrc.Length, iLen));
                 pDest = System.Runtime.InteropServices.Marshal.AllocHGlobal(bySrc.Length);
                 lclerr = 2;
                 System.Runtime.InteropServices.Marshal.Copy(bySrc, 0, pDest, bySrc.Length);    //zñoCg¨
@@ -1783,7 +1784,9 @@ namespace solnoria
             try
             {
                 // Each char takes 2 bytes, so the block is chSrc.Length times 2 bytes long and is
-                // read as UTF-16 data, not as one byte per character.
+                // read as UTF-16 data, not as one byte per character. A shorter array is padded
+                // with zeros to the structure size.
+                System.Array.Resize(ref chSrc, System.Math.Max(chSrc.Length, (iLen + 1) / sizeof(char)));
                 pDest = System.Runtime.InteropServices.Marshal.AllocHGlobal(chSrc.Length * sizeof(char));
                 lclerr = 2;
                 // This overload copies chSrc.Length chars, which is the whole 2-byte-per-char
@@ -1889,9 +1892,9 @@ namespace solnoria
                 lclerr = 2;
                 System.Runtime.InteropServices.Marshal.StructureToPtr(objSrc, ptr, false);
                 lclerr = 3;
-                // The count is a number of chars, so this reads twice SizeOf(objSrc) bytes from a
-                // block that is only SizeOf(objSrc) bytes long.
-                System.Runtime.InteropServices.Marshal.Copy(ptr, chDes, 0, System.Runtime.InteropServices.Marshal.SizeOf(objSrc));
+                // The count is a number of chars, 2 bytes each, so half of SizeOf(objSrc) chars
+                // cover the block.
+                System.Runtime.InteropServices.Marshal.Copy(ptr, chDes, 0, System.Runtime.InteropServices.Marshal.SizeOf(objSrc) / sizeof(char));
             }
             catch (System.Exception e)
             {

@@ -375,6 +375,15 @@ namespace solnoria{
 					return		ulRtn;
 				}
 
+				usLclID		= 11;
+				// 상위 폴더에 생성하는 현상 체크
+				// The destination is refused when it is the source folder or lies inside it, and
+				// before anything is created.
+                if ((srDesFolder.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar).StartsWith(srSrcFolder.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar, StringComparison.Ordinal) && srSrcFolder != "") {
+					ulRtn		= clsErr.fnGetErr(usFMove, null, usLclID);
+					return		ulRtn;
+				}
+				
 				usLclID		= 5;
 				// 무결성 체크
                 if (System.IO.Directory.Exists(srDesFolder)){
@@ -401,13 +410,6 @@ namespace solnoria{
 					usLclID		= 10;
                     // With boCret set, CreateDirectory builds every missing parent as well.
                     System.IO.Directory.CreateDirectory(srDesFolder);
-				}
-				
-				usLclID		= 11;
-				// 상위 폴더에 생성하는 현상 체크
-                if (srDesFolder.Contains(srSrcFolder) && srSrcFolder != "") {
-					ulRtn		= clsErr.fnGetErr(usFMove, null, usLclID);
-					return		ulRtn;
 				}
 				
 				usLclID		= 12;
@@ -506,6 +508,15 @@ namespace solnoria{
 					return		ulRtn;
 				}
 				
+				usLclID		= 12;
+				// 상위 폴더에 생성하는 현상 체크
+				// The destination is refused when it is the source folder or lies inside it, and
+				// before anything is created.
+                if ((srDesFolder.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar).StartsWith(srSrcFolder.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar, StringComparison.Ordinal) && srSrcFolder != ""){
+					ulRtn		= clsErr.fnGetErr(usFCopy, null, usLclID);
+					return		ulRtn;
+				}
+				
 				usLclID		= 5;
 				// 무결성 체크
                 if (System.IO.Directory.Exists(srDesFolder)){
@@ -532,13 +543,6 @@ namespace solnoria{
 					usLclID		= 11;
 					// 속성 변경
                     System.IO.File.SetAttributes(srDesFolder, System.IO.File.GetAttributes(srSrcFolder));
-				}
-				
-				usLclID		= 12;
-				// 상위 폴더에 생성하는 현상 체크
-                if (srDesFolder.Contains(srSrcFolder) && srSrcFolder != ""){
-					ulRtn		= clsErr.fnGetErr(usFCopy, null, usLclID);
-					return		ulRtn;
 				}
 				
 				usLclID		= 13;

@@ -188,6 +188,9 @@ namespace solnoria
             }
             catch (System.Exception ex)
             {
+                // The writer's unwritten text is dropped: closing it after its stream would throw
+                // in finally.
+                clsSWrite = null;
                 if (null != clsFS)
                 {
                     clsFS.Close();

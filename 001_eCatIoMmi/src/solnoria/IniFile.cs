@@ -384,9 +384,9 @@ namespace solnoria
                 {
                     return true;
                 }
-                // The bounds are compared as signed after the cast, so stored values of 0x80000000
-                // and up become negative and fail any range whose lower bound is above them.
-                if ((int)inValue < inLow || inHigh < (int)inValue)	//範囲外チェック
+                // The bounds are compared unsigned, so stored values of 0x80000000 and up stay in
+                // a range that reaches them.
+                if (inValue < inLow || inHigh < inValue)	//範囲外チェック
                 {
                     return false;
                 }

@@ -124,7 +124,7 @@ namespace mnLog {
 				return this._ResTimerOUT;
 			}
 			set{
-				if (value <= 0) {
+				if (value >= -1) {
 					_ResTimerOUT = value;
 				}
 			}
