@@ -333,6 +333,13 @@ namespace solnoria{
 			}// End of "catch (Exception ex)"
 		}// End of "fnFileDelete()"
 
+        // srPath is srFolder itself or lies inside it (compared by whole folder names, so
+        // "C:\ab" is not inside "C:\a").
+        private static bool fnInFolder(string srFolder, string srPath){
+            char chSep = System.IO.Path.DirectorySeparatorChar;
+            return (srPath.TrimEnd(chSep) + chSep).StartsWith(srFolder.TrimEnd(chSep) + chSep, StringComparison.Ordinal);
+        }
+
         // 폴더 이동 //
 		public ulong fnFolderMove(string srSrcFolder, string srDesFolder, bool boOver, bool boCret){
             //********************************************************************************
@@ -379,7 +386,7 @@ namespace solnoria{
 				// 상위 폴더에 생성하는 현상 체크
 				// The destination is refused when it is the source folder or lies inside it, and
 				// before anything is created.
-                if ((srDesFolder.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar).StartsWith(srSrcFolder.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar, StringComparison.Ordinal) && srSrcFolder != "") {
+                if (fnInFolder(srSrcFolder, srDesFolder) && srSrcFolder != "") {
 					ulRtn		= clsErr.fnGetErr(usFMove, null, usLclID);
 					return		ulRtn;
 				}
@@ -512,7 +519,7 @@ namespace solnoria{
 				// 상위 폴더에 생성하는 현상 체크
 				// The destination is refused when it is the source folder or lies inside it, and
 				// before anything is created.
-                if ((srDesFolder.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar).StartsWith(srSrcFolder.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar, StringComparison.Ordinal) && srSrcFolder != ""){
+                if (fnInFolder(srSrcFolder, srDesFolder) && srSrcFolder != ""){
 					ulRtn		= clsErr.fnGetErr(usFCopy, null, usLclID);
 					return		ulRtn;
 				}
