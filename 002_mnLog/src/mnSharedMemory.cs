@@ -123,12 +123,12 @@ public class mnSharedMemory
 			if (IntPtr.Size == 4)
 			{
 				// ハンドルを作成
-				m_memAreaHandle = CreateFileMapping((UIntPtr)UInt32.MaxValue, (System.IntPtr)IntPtr.Zero, PAGE_READWRITE, 0, nCreateSize, (String)stObjName);
+				m_memAreaHandle = CreateFileMapping((UIntPtr)UInt32.MaxValue, IntPtr.Zero, PAGE_READWRITE, 0, nCreateSize, stObjName);
 			}
 			else
 			{
 				// ハンドルを作成
-				m_memAreaHandle = CreateFileMapping((UIntPtr)UInt64.MaxValue, (System.IntPtr)IntPtr.Zero, PAGE_READWRITE, 0, nCreateSize, (String)stObjName);
+				m_memAreaHandle = CreateFileMapping((UIntPtr)UInt64.MaxValue, IntPtr.Zero, PAGE_READWRITE, 0, nCreateSize, stObjName);
 			}
 
 			// The error code must be read right after CreateFileMapping. When the name already
@@ -144,7 +144,7 @@ public class mnSharedMemory
 			}
 
 			// アドレス取得
-			m_memAreaPointer = MapViewOfFile(m_memAreaHandle, (UInt32)FILE_MAP_ALL_ACCESS, 0, 0, 0); 
+			m_memAreaPointer = MapViewOfFile(m_memAreaHandle, FILE_MAP_ALL_ACCESS, 0, 0, 0); 
 			// Mapping size 0 maps the whole object. On failure the handle is closed and -8 is
 			// returned.
 			if (m_memAreaPointer != IntPtr.Zero) {
@@ -351,7 +351,7 @@ public class mnSharedMemory
             }
             m_Mutex.WaitOne(-1, true);
 		    // Reading stops at the first zero char or at the end of the view.
-		    string strResult = Marshal.PtrToStringUni((IntPtr)(m_memAreaPointer + nOffset), (int)(m_memAreaSize - nOffset) / 2);
+		    string strResult = Marshal.PtrToStringUni(m_memAreaPointer + nOffset, (int)(m_memAreaSize - nOffset) / 2);
 		    m_Mutex.ReleaseMutex();
 		    int nEnd = strResult.IndexOf('\0');
 		    if (nEnd >= 0) {

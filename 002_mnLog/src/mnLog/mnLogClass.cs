@@ -95,7 +95,7 @@ namespace mnLog {
 		/// 
 		/// ソケット作成関数
 		/// </summary>
-		private void CreatSoket(string stRemoteIp, int inRemotPort)
+		private void CreateSocket(string stRemoteIp, int inRemotPort)
 		{
 			// The socket is not bound here. The first SendTo binds it to an ephemeral local port,
 			// and replies come back on that port.
@@ -234,7 +234,7 @@ namespace mnLog {
 			if(inRemotPort==0){
 				inRemotPort = 60000;
 			}
-			CreatSoket(stRemoteIp,inRemotPort);
+			CreateSocket(stRemoteIp,inRemotPort);
 			// A malformed address string makes IPAddress.Parse throw, and the constructor fails.
 			ipRemoteIpEndPoint = new IPEndPoint(IPAddress.Parse(stRemoteIp),inRemotPort);
 
