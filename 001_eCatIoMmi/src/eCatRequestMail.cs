@@ -98,7 +98,7 @@ public class eCatRequestMail
             //----------------------
             // 受信
             //----------------------
-            slh = INtime.ntxCreateRtMailbox(0, 32);
+            slh = INtime.ntxCreateRtMailbox(INtime.NTX_LOCAL, INtime.NTX_DATA_MAILBOX);
             stMsg.objResp = (uint)slh;
         }
         catch

@@ -316,8 +316,7 @@ static int load_hdpath(struct err *errs)
 
 static void *map_obj(int h)
 {
-    void *p = h == -1 ? NULL : ntxMapRtSharedMemoryEx(h, NTX_MAP_WRITE | NTX_MAP_UNALIGNED);
-    return p;
+    return h == -1 ? NULL : ntxMapRtSharedMemoryEx(h, NTX_MAP_WRITE | NTX_MAP_UNALIGNED);
 }
 
 /* Create the node, process, images, tables and mailboxes. 0 / -1. */

@@ -48,7 +48,7 @@ namespace CsNtxAPI
                 hTarget = fnLookup(strNodeName, strProcName, strMemoryName);
 
                 //タイプが異なる場合は異常終了
-                if (6 != INtime.ntxGetType(hTarget))
+                if (INtime.NTX_TYPE_RT_SHARED_MEMORY != INtime.ntxGetType(hTarget))
                 {
                     return (-2);
                 }
@@ -112,9 +112,9 @@ namespace CsNtxAPI
                 }
                 else
                 {
-                    hNtxHandl = INtime.ntxLookupNtxhandle(hRprocess, strProcName, 0);
+                    hNtxHandl = INtime.ntxLookupNtxhandle(hRprocess, strProcName, INtime.NTX_NO_WAIT);
 
-                    if (1 != INtime.ntxGetType(hNtxHandl))
+                    if (INtime.NTX_TYPE_RT_PROCESS != INtime.ntxGetType(hNtxHandl))
                     {
                         return (-1);
                     }
@@ -123,7 +123,7 @@ namespace CsNtxAPI
                 }
 
                 //ターゲットのハンドル情報を取得
-                hNtxHandl = INtime.ntxLookupNtxhandle(hNtxHandl, strTargetName, 0);
+                hNtxHandl = INtime.ntxLookupNtxhandle(hNtxHandl, strTargetName, INtime.NTX_NO_WAIT);
 
                 return hNtxHandl;
             }
@@ -167,7 +167,7 @@ namespace CsNtxAPI
                 hNtxHandl = fnLookup(strNodeName, strProcName, strMemoryName);
 
                 //タイプが異なる場合は異常終了
-                if (6 != INtime.ntxGetType(hNtxHandl))
+                if (INtime.NTX_TYPE_RT_SHARED_MEMORY != INtime.ntxGetType(hNtxHandl))
                 {
                     return (-2);
                 }

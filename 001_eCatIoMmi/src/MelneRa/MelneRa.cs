@@ -445,10 +445,10 @@ namespace MelneRa
         }
 
         /// <summary>
-        /// Copies sinze bytes from the start of Value. sinze must not exceed Value.Length, and
-        /// Offset plus sinze must fit in the segment.
+        /// Copies size bytes from the start of Value. size must not exceed Value.Length, and
+        /// Offset plus size must fit in the segment.
         /// </summary>
-        public static void ntxWriteRtBytes(Byte[] Value, int sinze, int Segment, int Offset)
+        public static void ntxWriteRtBytes(Byte[] Value, int size, int Segment, int Offset)
         {
             IntPtr mapPtr = IntPtr.Zero;
             try
@@ -458,7 +458,7 @@ namespace MelneRa
                 {
                     // The copy is not atomic with respect to the real-time side, so a concurrent
                     // reader may see part of the bytes.
-                    System.Runtime.InteropServices.Marshal.Copy(Value, 0, mapPtr + Offset, sinze);
+                    System.Runtime.InteropServices.Marshal.Copy(Value, 0, mapPtr + Offset, size);
                 }
                 else
                 {

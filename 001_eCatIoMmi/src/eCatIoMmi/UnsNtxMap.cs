@@ -58,11 +58,11 @@ namespace eCatIoMmi
             // A finalizer must not throw, so unmap failures are ignored.
             try
             {
-                // ToArray takes a copy because UmMapMemory removes entries from lstSegs while the
+                // ToArray takes a copy because UnmapMemory removes entries from lstSegs while the
                 // loop runs.
                 foreach(var iSeg in this.lstSegs.ToArray())
                 {
-                    this.UmMapMemory(iSeg);
+                    this.UnmapMemory(iSeg);
                 }
             }
             catch
@@ -87,7 +87,7 @@ namespace eCatIoMmi
         ///     TRUE: 成功
         ///     FALSE: 失敗
         /// </returns>
-        public ushort UmMapMemory(int segTarget)
+        public ushort UnmapMemory(int segTarget)
         {
             ushort rtn = ntxUnmapRtSharedMemory(segTarget);
             // Zero is the success value here. A segment whose unmap fails stays listed, so the
@@ -111,7 +111,7 @@ namespace eCatIoMmi
             ulong ret = 0;
 
             // A zero result means the mapping failed, and the segment is not recorded.
-            ret = (UInt64)ntxMapRtSharedMemoryEx(segTarget, 0x00010004u);
+            ret = (UInt64)ntxMapRtSharedMemoryEx(segTarget, MelneRa.INtime.NTX_MAP_WRITE | MelneRa.INtime.NTX_MAP_UNALIGNED);
 
             if(ret != 0)
             {
@@ -144,16 +144,16 @@ namespace eCatIoMmi
         /// <summary>
         ///     メモリ保存処理
         /// </summary>
-        /// <param name="dset"></param>
+        /// <param name="dest"></param>
         /// <param name="chset"></param>
         /// <param name="setsize"></param>
         /// <returns>
         ///     成功：１以上
         ///     失敗：０
         /// </returns>
-        public unsafe UInt64 SetMemory(IntPtr dset, Int32 chset, Int32 setsize)
+        public unsafe UInt64 SetMemory(IntPtr dest, Int32 chset, Int32 setsize)
         {
-            return (UInt64)memset(dset.ToPointer(), chset, setsize);
+            return (UInt64)memset(dest.ToPointer(), chset, setsize);
         }
 
         #endregion

@@ -63,7 +63,7 @@ namespace eCatIoMmi
     }
 
 
-    public eCatRequestMail test = new eCatRequestMail() ;
+    public eCatRequestMail ReqMail = new eCatRequestMail() ;
     /// <summary>
     /// When blRead is false the helper objects are created but no table is read, so the arrays stay
     /// null until fnDefInitial is called.
@@ -79,7 +79,7 @@ namespace eCatIoMmi
       mnApi = new CsNtxAPI.CsNtxMemory();
       unsApi = new UnsNtxMap();
       InfoTB = new eCInfoTB(ref mnshaMem);
-      test = new eCatRequestMail();      
+      ReqMail = new eCatRequestMail();      
 
 
       if (!blRead)
@@ -216,7 +216,7 @@ namespace eCatIoMmi
       }
       // The record is read in place through the mapped address, without a copy into a managed
       // buffer.
-      ulRt = unsApi.MapMemory((Int32)inRet);
+      ulRt = unsApi.MapMemory(inRet);
       if (ulRt == 0)
       {
         return;
@@ -241,7 +241,7 @@ namespace eCatIoMmi
         }
       }
       // The records have been copied out, so the segment is unmapped again.
-      unsApi.UmMapMemory((Int32)inRet);
+      unsApi.UnmapMemory(inRet);
 
       }
       catch (Exception)
