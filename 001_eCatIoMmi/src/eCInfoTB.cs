@@ -18,7 +18,7 @@ public class eCInfoTB
         /* eCatIOTBIFInfo offset */
         dwProcStateOffset = 0, //!< dwProcState         (4byte) 
         dwProcCtrl = 4, //!<  dwProcCtrl          (4byte)
-        dwIoMoinOffset = 8, //!<  dwIoMoni           (4byte)  
+        dwIoMoniOffset = 8, //!<  dwIoMoni           (4byte)  
         dwHdFileStateOffset = 528, //!<  dwHdFileState         (4byte) 
         dwProcErrStOffset = 532, //!<  dwProcErrSt         (4byte) 
 
@@ -27,9 +27,9 @@ public class eCInfoTB
         dwSelectHdPathOffset = 828, //!<  dwSelectHdPath        (4byte)          
         dwIoMaxOffset = 832, //!<  dwIONum               (4byte) 
         dwSimulateModeOffset = 836, //!<  dwSimulateMode        (4byte) 
-        dwConsloOffset = 840, //!<  dwConslo              (4byte) 
+        dwConsoleOffset = 840, //!<  dwConsole             (4byte) 
         dwMmiStartOffset = 844, //!<  dwMmiStart            (4byte) 
-        dwMmiStopffset = 848, //!<  dwMmiStop         (4byte) 
+        dwMmiStopOffset = 848, //!<  dwMmiStop         (4byte) 
         dwDisableTimeOffset = 852, //!<  dwDisableTime         (4byte) 
         dwSaveCycleOffset = 856,  //!<  dwSaveCycle           (4byte) 
 
@@ -305,23 +305,23 @@ public class eCInfoTB
     public unsafe void fnSetNumIFInfoTB(ref eCInfoTB.eCatIFInfoTB stInfoTB, uint unSetData, int inSetDataNo)
     {
         uint num1 = 0;
-        uint num2 = 0;
-        uint num3 = 4;
-        uint num4 = 8;
-        uint num5 = 528;
-        uint num6 = 532;
+        uint num2 = (uint)SetNumIFInfoOffset.dwProcStateOffset;
+        uint num3 = (uint)SetNumIFInfoOffset.dwProcCtrl;
+        uint num4 = (uint)SetNumIFInfoOffset.dwIoMoniOffset;
+        uint num5 = (uint)SetNumIFInfoOffset.dwHdFileStateOffset;
+        uint num6 = (uint)SetNumIFInfoOffset.dwProcErrStOffset;
         // Offsets 824 to 856 go up in steps of 4, one per consecutive uint in stINI. They are
-        // hard-coded byte positions with the same values as SetNumIFInfoOffset, not computed from
+        // the byte positions named in SetNumIFInfoOffset, not computed from
         // the struct layout.
-        uint num7 = 824;
-        uint num8 = 828;
-        uint num9 = 832;
-        uint num10 = 836;
-        uint num11 = 840;
-        uint num12 = 844;
-        uint num13 = 848;
-        uint num14 = 852;
-        uint num15 = 856;
+        uint num7 = (uint)SetNumIFInfoOffset.dwMoniCycleOffset;
+        uint num8 = (uint)SetNumIFInfoOffset.dwSelectHdPathOffset;
+        uint num9 = (uint)SetNumIFInfoOffset.dwIoMaxOffset;
+        uint num10 = (uint)SetNumIFInfoOffset.dwSimulateModeOffset;
+        uint num11 = (uint)SetNumIFInfoOffset.dwConsoleOffset;
+        uint num12 = (uint)SetNumIFInfoOffset.dwMmiStartOffset;
+        uint num13 = (uint)SetNumIFInfoOffset.dwMmiStopOffset;
+        uint num14 = (uint)SetNumIFInfoOffset.dwDisableTimeOffset;
+        uint num15 = (uint)SetNumIFInfoOffset.dwSaveCycleOffset;
         int num16 = Marshal.SizeOf(typeof(eCInfoTB.eCatIFInfoTB));
         string s = "";
         byte* pDst = (byte*)(void*)Marshal.StringToHGlobalAnsi(s);
@@ -412,59 +412,59 @@ public class eCInfoTB
         {
             case 0:
                 stInfoTB.dwProcState = unSetData;
-                num1 = 0U;
+                num1 = (uint)SetNumIFInfoOffset.dwProcStateOffset;
                 break;
             case 1:
                 stInfoTB.dwProcCtrl = unSetData;
-                num1 = 4U;
+                num1 = (uint)SetNumIFInfoOffset.dwProcCtrl;
                 break;
             case 2:
                 stInfoTB.dwIoMoni = unSetData;
-                num1 = 8U;
+                num1 = (uint)SetNumIFInfoOffset.dwIoMoniOffset;
                 break;
             case 3:
                 stInfoTB.dwHdFileState = unSetData;
-                num1 = 528U;
+                num1 = (uint)SetNumIFInfoOffset.dwHdFileStateOffset;
                 break;
             case 4:
                 stInfoTB.dwProcErrSt = unSetData;
-                num1 = 532U;
+                num1 = (uint)SetNumIFInfoOffset.dwProcErrStOffset;
                 break;
             case 5:
                 stInfoTB.stINI.dwMoniCycle = unSetData;
-                num1 = 824U;
+                num1 = (uint)SetNumIFInfoOffset.dwMoniCycleOffset;
                 break;
             case 6:
                 stInfoTB.stINI.dwSelectHdPath = unSetData;
-                num1 = 828U;
+                num1 = (uint)SetNumIFInfoOffset.dwSelectHdPathOffset;
                 break;
             case 7:
                 stInfoTB.stINI.dwIoMax = unSetData;
-                num1 = 832U;
+                num1 = (uint)SetNumIFInfoOffset.dwIoMaxOffset;
                 break;
             case 8:
                 stInfoTB.stINI.dwSimulateMode = unSetData;
-                num1 = 836U;
+                num1 = (uint)SetNumIFInfoOffset.dwSimulateModeOffset;
                 break;
             case 9:
                 stInfoTB.stINI.dwConsole = unSetData;
-                num1 = 840U;
+                num1 = (uint)SetNumIFInfoOffset.dwConsoleOffset;
                 break;
             case 10:
                 stInfoTB.stINI.dwMntStart = unSetData;
-                num1 = 844U;
+                num1 = (uint)SetNumIFInfoOffset.dwMmiStartOffset;
                 break;
             case 11:
                 stInfoTB.stINI.dwMntStop = unSetData;
-                num1 = 848U;
+                num1 = (uint)SetNumIFInfoOffset.dwMmiStopOffset;
                 break;
             case 12:
                 stInfoTB.stINI.dwDisableTime = unSetData;
-                num1 = 852U;
+                num1 = (uint)SetNumIFInfoOffset.dwDisableTimeOffset;
                 break;
             case 13:
                 stInfoTB.stINI.dwSaveCycle = unSetData;
-                num1 = 856U;
+                num1 = (uint)SetNumIFInfoOffset.dwSaveCycleOffset;
                 break;
             default:
                 return;
@@ -572,7 +572,7 @@ public class eCInfoTB
         // The encoded text must fit in 512 bytes, or Array.Copy throws before anything is written.
         // Only inCopySize bytes reach shared memory, e.g. 16 for chPrcsName, so a longer name is
         // cut at the field size.
-        Array.Copy((Array)numArray1, 0, (Array)numArray2, 0, numArray1.Length);
+        Array.Copy(numArray1, 0, numArray2, 0, numArray1.Length);
         Marshal.Copy(numArray2, 0, ptr, inCopySize);
     }
 
@@ -609,7 +609,7 @@ public class eCInfoTB
     private void fnInfoWrite(IntPtr ipMap, byte[] bySetData, int inCopySize)
     {
         byte[] numArray = new byte[512];
-        Array.Copy((Array)bySetData, 0, (Array)numArray, 0, bySetData.Length);
+        Array.Copy(bySetData, 0, numArray, 0, bySetData.Length);
         Marshal.Copy(numArray, 0, ipMap, inCopySize);
     }
 }
