@@ -1057,7 +1057,7 @@ namespace solnoria
                 lclerr = 3;
                 // objDes is replaced by a new boxed instance of its own runtime type, so the
                 // caller must pass an instance of the target type in, not null.
-                objDes = (object)System.Runtime.InteropServices.Marshal.PtrToStructure(pDest, objDes.GetType());                                         //o¨tB[hð¤\¢Ì»é
+                objDes = System.Runtime.InteropServices.Marshal.PtrToStructure(pDest, objDes.GetType());                                         //o¨tB[hð¤\¢Ì»é
             }
             catch (System.Exception e)
             {
@@ -1157,7 +1157,6 @@ namespace solnoria
                 return (clsErr.fnGetErr(usSrRev, null, lclerr));
             }
             lclerr = 2;
-            int lcllen = srSrc.Length;
 
             try  /* p[^`FbN */
             {

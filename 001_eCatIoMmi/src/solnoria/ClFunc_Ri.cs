@@ -803,7 +803,7 @@ namespace solnoria{
 				}
 				
 				// 성공시 리턴
-				return 0;
+				return ClErrCd.erSuccess;
 			}// End of "try"
 			catch (Exception ex){
 				ulRtn = clsErr.fnGetErr(usIniWrit, ex, usLclID);

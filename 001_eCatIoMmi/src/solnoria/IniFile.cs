@@ -142,7 +142,7 @@ namespace solnoria
             }
             else
             {
-                strVal = vaVal; ;
+                strVal = vaVal;
             }
 
             //右側のｽﾍﾟｰｽは消す

@@ -40,14 +40,14 @@ namespace solnoria
             public static int       inShutDown;
 
             
-            public static string SYTEM_NAME;
+            public static string SYSTEM_NAME;
             public static string FACILITY_NAME;
             public static string FACILITY_GROUP;
 
             public static string srSqlIllegalChar = "";
         }
 
-        public class clsClor
+        public class clsColor
         {
             /// <summary>
             /// These are 0xRRGGBB values, e.g. 0x00FFFF is (0,255,255); the trailing notes give a

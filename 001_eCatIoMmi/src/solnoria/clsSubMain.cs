@@ -28,25 +28,25 @@ namespace solnoria
             int inRet = 0;
 
             string strIniPath = "";
-            int iniLogMode = 0;
-            int iniLogPort = 0;
+            int inItem = 0;
+            int inValue = 0;
 
             clsComMem.clsSytem.srAppPath = strDir;
 
             // INIファイルの読み込み
-            inRet = objCommon.fnIniRead(ref strIniPath, ref iniLogMode, ref iniLogPort);
+            inRet = objCommon.fnIniRead(ref strIniPath, ref inItem, ref inValue);
             // Each failure path returns 1 so that startup can stop before any logging or instance
             // check is made.
             if (inRet != 0)
             {
                 // 異常：INIファイルの読み込み失敗
-                if (inRet == 0x8001)        // [CONFIG]ファイルが無い場合
+                if (inRet == (int)FS.FileIo.Def.E_PGNM.E_SET_LEFT)        // [CONFIG]ファイルが無い場合
                 {
-                    strMsg = string.Format(Resources.E8001, strIniPath, iniLogMode, iniLogPort);
+                    strMsg = string.Format(Resources.E8001, strIniPath, inItem, inValue);
                 }
-                else if (inRet == 0x8002)     // [CONFIG]ファイルが有り、項目内容が不正の場合
+                else if (inRet == (int)FS.FileIo.Def.E_PGNM.E_SET_RIGTH)     // [CONFIG]ファイルが有り、項目内容が不正の場合
                 {
-                    strMsg = string.Format(Resources.E8002, strIniPath, iniLogMode, iniLogPort);
+                    strMsg = string.Format(Resources.E8002, strIniPath, inItem, inValue);
                 }
                 else
                 {
