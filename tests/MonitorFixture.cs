@@ -173,7 +173,7 @@ public sealed class MonitorFixture : IDisposable
         mnSharedMemory mem = new mnSharedMemory();
         if (mem.fnOpenMemory("eCatWinMem", 1) == 0)
         {
-            mem.fnSetMemoryVal(0x12345678u, 4);
+            mem.fnSetMemoryVal(eCatIoMmi.mdiBaseParent.IO_STATUS_END, 4);
             for (int t = 0; t < 50 && System.Diagnostics.Process.GetProcessesByName("eCatIoMnt").Length > 0; t++) Thread.Sleep(100);
             mem.fnCloseHandle();
         }

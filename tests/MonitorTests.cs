@@ -199,8 +199,8 @@ public class MonitorTests
         string older = Csv("older.csv", "5,10,1,8,0,,Older\n5,10,0,8,8,,OlderIn\n");
         string current = clsCommon.clsSytem.stHdPath01;
         new clsIniFileIo(fx.IniPath).fnIniStw("SYSTEM", "HdPath02", older);
-        string p = ""; int a = 0, b = 0;
-        new clsCommon().fnIniRead(ref p, ref a, ref b);
+        string path = ""; int item = 0, value = 0;
+        new clsCommon().fnIniRead(ref path, ref item, ref value);
 
         fx.Post(() => MonitorFixture.Call(mdi, "btnSlvSel_Click", null, EventArgs.Empty));
         frmSlvDel hist = Open<frmSlvDel>();

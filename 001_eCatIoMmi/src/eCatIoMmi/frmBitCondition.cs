@@ -322,7 +322,7 @@ namespace eCatIoMmi
             // ToString("x") produces.
             if (('A' <= e.KeyChar) && ('F' >= e.KeyChar))
             {
-                e.KeyChar = Convert.ToChar( Convert.ToInt32(e.KeyChar) + (Convert.ToChar('a') - Convert.ToChar('A')));
+                e.KeyChar = Convert.ToChar( Convert.ToInt32(e.KeyChar) + ('a' - 'A'));
             }
 
             if (rdoHexadecimal.Checked)     // 16進

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq.Expressions;
-using System.Reflection.Emit;
 using System.Windows.Forms;
 
 

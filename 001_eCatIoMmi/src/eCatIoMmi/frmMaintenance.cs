@@ -2,10 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-using System.Reflection.Emit;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Linq.Expressions;
 
 namespace eCatIoMmi
 {

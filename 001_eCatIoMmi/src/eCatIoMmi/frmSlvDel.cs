@@ -25,7 +25,7 @@ namespace eCatIoMmi
         /// select happened.
         /// </summary>
         private const int RTN_DELETE = 1;
-        private const int RTN_SELECR = 2;
+        private const int RTN_SELECT = 2;
 
         #endregion
 
@@ -374,20 +374,20 @@ namespace eCatIoMmi
             // Reads the path from the row of the current cell, not the highlighted row. Load
             // highlights row 0 but does not move the current cell, so without a click this is
             // whichever cell the grid made current.
-            string stFliPath = (string)gridSlave[GRD_PASS
+            string stFilePath = (string)gridSlave[GRD_PASS
                 , gridSlave.CurrentCell.RowIndex].Value;
 
             // Removes only the first match, so the chosen path leaves its old slot once and is put
             // back at index 0. The list keeps its length, and the entry that used to be first
             // moves to index 1.
-            ArrSlaveList.Remove(stFliPath);
+            ArrSlaveList.Remove(stFilePath);
 
-            ArrSlaveList.Insert(0, stFliPath);
+            ArrSlaveList.Insert(0, stFilePath);
 
             // メモリに書き込み
             stDfTB.InfoTB.fnSetStrSlaveDefPath(ArrSlaveList);
 
-            inRtn = RTN_SELECR;
+            inRtn = RTN_SELECT;
 
             this.Close();
         }
@@ -405,13 +405,13 @@ namespace eCatIoMmi
             }
 
             // Asks for confirmation before anything is cleared. Cancel leaves the list as it is.
-            DialogResult name = MessageBox.Show(Properties.Resources.NOTICE_0001
+            DialogResult res = MessageBox.Show(Properties.Resources.NOTICE_0001
                               , stApplicationName
                               , MessageBoxButtons.OKCancel
                               , MessageBoxIcon.Asterisk);
 
             // ＯＫクリック
-            if (name == DialogResult.OK)
+            if (res == DialogResult.OK)
             {
                 // Clears slots 1..15 in place and keeps slot 0, the current path, so the list
                 // keeps its 16 entries. A list shorter than 16 throws here.
@@ -433,7 +433,7 @@ namespace eCatIoMmi
         /// <summary>
         /// 現在の履歴をIniに保存
         /// </summary>
-        private void fnIniWrite_SlvPaht(ArrayList listSlv)
+        private void fnIniWrite_SlvPath(ArrayList listSlv)
         {
 
             //-----------------------------------

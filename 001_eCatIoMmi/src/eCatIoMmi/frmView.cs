@@ -350,10 +350,9 @@ namespace eCatIoMmi
                             (int)index));
 
                         //ビューベース（表示ベース）格納リスト
-                        int inVwBase = stDEF[index].byVwBase;
                         // listVwBase is filled in step with ecDATA, so entry i holds the display
                         // base of row i; fnLoopValBase depends on that pairing.
-                        listVwBase.Add(inVwBase);
+                        listVwBase.Add(stDEF[index].byVwBase);
                     }
                 }
             }
@@ -414,15 +413,15 @@ namespace eCatIoMmi
             //表示モードに応じて、表示する項目を抽出
             switch (fmVConf.ViewMode)
             {
-                case 0:
+                case (int)eEcVwMode.EC_VW_ALL:
                     //全項目
                     fnInitAllItems();
                     break;
-                case 1:
+                case (int)eEcVwMode.EC_VW_ONLYSLAVE:
                     //特定スレーブ
                     fnInitTargetSlave();
                     break;
-                case 2:
+                case (int)eEcVwMode.EC_VW_ITEMLIST:
                     //選択項目
                     fnInitSelectItems();
                     break;
@@ -627,11 +626,9 @@ namespace eCatIoMmi
             //EtherCATマスタ情報のスレーブ毎の情報を抽出する
             //EtherCATマスタから最新のメモリ値を取得する
             stDEF = stDfTB.stDefMix;
-            uint length = (uint)stDfTB.inSlvDefMixSize;
-            string strTableName = stDfTB.strSlvDefMixName;
             // Reloads stDEF by ref so the loop below reads values from this fetch and not from the
             // previous cycle.
-            stDfTB.fnGetDefData2(solnoria.clsCommon.clsECat.stNodeName, strTableName, length, ref stDEF, ref tmpLength);
+            stDfTB.fnGetDefData2(solnoria.clsCommon.clsECat.stNodeName, stDfTB.strSlvDefMixName, (uint)stDfTB.inSlvDefMixSize, ref stDEF, ref tmpLength);
 
             // Change events stay off while every row is updated, so the grid redraws once after
             // the loop instead of once per changed field.
@@ -835,7 +832,7 @@ namespace eCatIoMmi
         private int fnLoopValBase(int inValBase, int inIndex)
         {
             //スレーブ毎の表示形式を選択している場合
-            if (inValBase == 1)
+            if (inValBase == (int)eEcValDefVl.EC_AUTO)
             {
                 // Value 1 means each row uses its own stored base, looked up by row position; any
                 // other value applies to every row.
@@ -851,7 +848,7 @@ namespace eCatIoMmi
         {
             // Same rule as fnLoopValBase, but it takes the per-entry base directly, because
             // listVwBase is still being filled while rows are built.
-            return (inValBase == 1)
+            return (inValBase == (int)eEcValDefVl.EC_AUTO)
                 ? inSlvBase : inValBase;
         }
 

@@ -126,7 +126,7 @@ namespace eCatIoMmi
         // </summary>
         public mnSharedMemory clsShaMem;
         private const string stShaMemName = "eCatWinMem";
-        uint inNowStratStatus = 0;
+        uint inNowStartStatus = 0;
         uint inNowEndStatus = 0;
         int inEndFlag = 0;
         public eCInfoTB.eCatIFInfoTB eCatTB_ShaMem;
@@ -138,7 +138,7 @@ namespace eCatIoMmi
         /// Absolute offsets of the start and end status words inside the shared block, used by
         /// fnMemWrite_Ini_Val.
         /// </summary>
-        private const int inStratStatusPoint = 0x00003378;
+        private const int inStartStatusPoint = 0x00003378;
         private const int inEndStatusPoint = 0x0000337C;
         public frmViewConfig glViewConfig;
 
@@ -369,7 +369,6 @@ namespace eCatIoMmi
             int inSelect = 0;
             OpenFileDialog ofd = new OpenFileDialog();
 
-            ArrayList aaaa = fnDefFileSort();
             ArrayList listDefFilePath = fnDefFileSort();
 
             //ファイルの種類
@@ -1149,7 +1148,7 @@ namespace eCatIoMmi
                     uiSetPoint = (uint)OFFSET_INI.dwMixSaveMode;
                     break;
                 case (int)TAG_eCatIFInfoTB.eInite.eStratStatus:
-                    uiSetPoint = inStratStatusPoint;
+                    uiSetPoint = inStartStatusPoint;
                     break;
                 case (int)TAG_eCatIFInfoTB.eInite.eEndStatus:
                     uiSetPoint = inEndStatusPoint;
@@ -1931,7 +1930,7 @@ namespace eCatIoMmi
             // The definition object is dropped so it is rebuilt from shared memory after the
             // kernel returns.
             this.stDefTB = null;
-            this.inNowStratStatus = MNT_STATUS_SLV_NG;
+            this.inNowStartStatus = MNT_STATUS_SLV_NG;
         }
 
         /// <summary>
@@ -1998,12 +1997,12 @@ namespace eCatIoMmi
                 btnIOSave.Enabled = true;
             }
 
-            ArrayList aaaa = fnDefFileSort();
+            ArrayList listSlave = fnDefFileSort();
             // The history button is enabled only if some entry after the first is non-empty; index
             // 0 is the current file, not history.
             for (int i = 1; i < 16; i++)
             {
-                if (aaaa[i].ToString() == "")
+                if (listSlave[i].ToString() == "")
                 {
                     btnSlvSel.Enabled = false;
                 }
@@ -2080,7 +2079,7 @@ namespace eCatIoMmi
                     {
                         clsLog.Print(" IO部起動中_共有メモリ生成成功");
                         this.timStartStatus.Enabled = true;
-                        this.inNowStratStatus = 200;
+                        this.inNowStartStatus = 200;
 
                         this.inNowEndStatus = 200;
                     }
@@ -2101,7 +2100,7 @@ namespace eCatIoMmi
                     if (0 == clsShaMem.fnCreateMemory(stShaMemName, (uint)uishaMemSize))
                     {//IO未実行＆共有メモリ作成
                         this.timStartStatus.Enabled = true;
-                        this.inNowStratStatus = 200;
+                        this.inNowStartStatus = 200;
                         this.inNowEndStatus = 200;
 
 
@@ -2163,7 +2162,7 @@ namespace eCatIoMmi
         /// </summary>
         /// <param name="uiMHan">送信先メールボックスハンドル</param>
         /// <param name="uiRMHan">応答用メールボックスハンドル</param>
-        private unsafe void fnGetMaliHan(ref uint uiMHan,ref uint uiRMHan)
+        private unsafe void fnGetMailHan(ref uint uiMHan,ref uint uiRMHan)
         {
 
             System.IntPtr ptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(4); //ポインタを取得する
@@ -2409,8 +2408,8 @@ namespace eCatIoMmi
                 // engine side sees a restart; dwProcCtrl is changed only in the local copy here.
                 if (this.inINtimeStop != 0)
                 {
-                    this.eCatTB_ShaMem.dwProcCtrl = 0x00000001;
-                    eCInfoTB.fnSetNumIFInfoTB(ref clsShaMem, ref this.eCatTB_ShaMem, 1, (int)TAG_eCatIFInfoTB.eInite.eProcFin);
+                    this.eCatTB_ShaMem.dwProcCtrl = MMI_CTRL_INI_SET;
+                    eCInfoTB.fnSetNumIFInfoTB(ref clsShaMem, ref this.eCatTB_ShaMem, MMI_CTRL_INI_SET, (int)TAG_eCatIFInfoTB.eInite.eProcFin);
                 }
             }
 
@@ -2450,7 +2449,7 @@ namespace eCatIoMmi
             {
                 // With a definition loaded, state polling is restarted only once start-up status
                 // is nonzero.
-                if (inNowStratStatus <= 0 ) return;
+                if (inNowStartStatus <= 0 ) return;
 
                 if (!this.timeCatMStateCheck.Enabled)
                 {
@@ -2473,8 +2472,8 @@ namespace eCatIoMmi
             // dwProcCtrl is the single handshake word shared by both sides; each state below
             // answers by writing MMI_CTRL_RT_CHECK back into it, so the same value is not handled
             // again on the next tick.
-            inNowStratStatus = this.eCatTB_ShaMem.dwProcCtrl;
-            switch (inNowStratStatus)
+            inNowStartStatus = this.eCatTB_ShaMem.dwProcCtrl;
+            switch (inNowStartStatus)
             {
                 case MMI_CTRL_INI_RESP:
                     this.eCatTB_ShaMem.dwProcCtrl = MMI_CTRL_RT_CHECK;
