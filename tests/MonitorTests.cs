@@ -91,7 +91,7 @@ public class MonitorTests
         Settings(mdi, "100", "1000", false, "btnCancel");
         Assert.True(fx.WaitFor(() => !mdi.fmEnvConfig.Visible));
         Assert.Equal("250", new clsIniFileIo(fx.IniPath).fnIniStr("SYSTEM", "MoniCycle", ""));
-        Assert.Equal(250u, clsCommon.clsSytem.uiMoniCycle);
+        Assert.Equal(250u, clsCommon.clsSystem.uiMoniCycle);
     }
 
     [Fact]
@@ -112,7 +112,7 @@ public class MonitorTests
     public void A_chosen_definition_file_is_loaded_by_the_engine_and_kept_in_the_history()
     {
         mdiBaseParent mdi = fx.Monitor;
-        string old = clsCommon.clsSytem.stHdPath01;
+        string old = clsCommon.clsSystem.stHdPath01;
         Directory.CreateDirectory(Path.Combine(fx.Dir, "定義ファイル"));
         string csv = Csv(Path.Combine("定義ファイル", "slave2.csv"), "3,10,0,16,16,mm,Pos\n3,16,1,1,20,,Lamp\n");
         Assert.True(fx.Choose(mdi, csv));
@@ -127,7 +127,7 @@ public class MonitorTests
     public void A_refused_definition_file_gives_E1000_with_its_lines_and_the_old_file_stays()
     {
         mdiBaseParent mdi = fx.Monitor;
-        string old = clsCommon.clsSytem.stHdPath01;
+        string old = clsCommon.clsSystem.stHdPath01;
         string[] names = mdi.stDefTB.stDefMix.Take((int)mdi.stDefTB.unDefMixMax).Select(h => h.chName).ToArray();
         string csv = Csv("bad.csv", "1,10,0,8,0,,A\nx,10,0,8,0,,B\n1,10,2,8,0,,C\n");
         Assert.False(fx.Choose(mdi, csv));
@@ -197,7 +197,7 @@ public class MonitorTests
     {
         mdiBaseParent mdi = fx.Monitor;
         string older = Csv("older.csv", "5,10,1,8,0,,Older\n5,10,0,8,8,,OlderIn\n");
-        string current = clsCommon.clsSytem.stHdPath01;
+        string current = clsCommon.clsSystem.stHdPath01;
         new clsIniFileIo(fx.IniPath).fnIniStw("SYSTEM", "HdPath02", older);
         string path = ""; int item = 0, value = 0;
         new clsCommon().fnIniRead(ref path, ref item, ref value);
@@ -209,17 +209,17 @@ public class MonitorTests
         fx.Ui(() => { grid.CurrentCell = grid[2, 0]; Ctl<Button>(hist, "btnSelect").PerformClick(); });
         frmViewConfig conf = Open<frmViewConfig>();
         fx.Ui(() => Ctl<Button>(conf, "btnCancel").PerformClick());
-        Assert.True(fx.WaitFor(() => clsCommon.clsSytem.stHdPath01 == older && mdi.stDefTB != null && mdi.stDefTB.stDefMix != null));
+        Assert.True(fx.WaitFor(() => clsCommon.clsSystem.stHdPath01 == older && mdi.stDefTB != null && mdi.stDefTB.stDefMix != null));
         Assert.Equal("Older", mdi.stDefTB.stDefMix[0].chName);
-        Assert.Equal(current, clsCommon.clsSytem.stHdPath02);
+        Assert.Equal(current, clsCommon.clsSystem.stHdPath02);
 
         fx.Post(() => MonitorFixture.Call(mdi, "btnSlvSel_Click", null, EventArgs.Empty));
         hist = Open<frmSlvDel>();
         fx.Ui(() => Ctl<Button>(hist, "btnDel").PerformClick());
         Assert.True(fx.Expect(Resources.NOTICE_0001));
         fx.Ui(() => Ctl<Button>(hist, "btnClose").PerformClick());
-        Assert.True(fx.WaitFor(() => clsCommon.clsSytem.stHdPath02 == ""));
-        Assert.Equal(older, clsCommon.clsSytem.stHdPath01);
+        Assert.True(fx.WaitFor(() => clsCommon.clsSystem.stHdPath02 == ""));
+        Assert.Equal(older, clsCommon.clsSystem.stHdPath01);
     }
 
     [Fact]

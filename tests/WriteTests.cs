@@ -22,7 +22,7 @@ public class WriteTests
     {
         string csv = Path.Combine(fx.Dir, "write.csv");
         File.WriteAllText(csv, "1,10,0,8,0,,In8\n1,16,1,8,3,,Out8\n1,2,1,4,12,,Out4\n");
-        if (clsCommon.clsSytem.stHdPath01 != csv) Assert.True(fx.Choose(mdi, csv));
+        if (clsCommon.clsSystem.stHdPath01 != csv) Assert.True(fx.Choose(mdi, csv));
         fx.Ui(() => MonitorFixture.Call(mdi, "fnCreateChildForm", 0));
         return fx.Ui(() => mdi.MdiChildren.OfType<frmView>().Last());
     }

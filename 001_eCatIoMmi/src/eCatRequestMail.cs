@@ -202,7 +202,7 @@ public class eCatRequestMail
             INtime.ntxReceiveRtDataBytes(inSendMsgMboxHdl, rcvbyte, inTout, size);
 
             //構造体にコピー
-            fnSetRecvDate(rcvbyte, ref GetMsgTB, ref ErrMsg);
+            fnSetRecvData(rcvbyte, ref GetMsgTB, ref ErrMsg);
 
             return (int)(GetMsgTB.woStatus);
         }
@@ -233,7 +233,7 @@ public class eCatRequestMail
             INtime.ntxReceiveRtDataBytes(inSendMsgMboxHdl, rcvbyte, inTout, size);
 
             //構造体にコピー
-            fnSetRecvDate(rcvbyte, ref GetMsgTB, ref ErrMsg);
+            fnSetRecvData(rcvbyte, ref GetMsgTB, ref ErrMsg);
 
             //応答を返す
             fnSendReqMsg((int)GetMsgTB.objResp, new eCatMsg());
@@ -275,7 +275,7 @@ public class eCatRequestMail
     //================================================================
     // ntx受信データ取得
     //================================================================
-    public void fnSetRecvDate(byte[] byReqMsg, ref eCatMsg MsgTB, ref LoadErrMsg ErrMsgTB)
+    public void fnSetRecvData(byte[] byReqMsg, ref eCatMsg MsgTB, ref LoadErrMsg ErrMsgTB)
     {
         int size = 128;
         uint ErrSize = 15;

@@ -76,16 +76,16 @@ namespace eCatIoMmi
         {
             eProcState,
             eProcFin,
-            eIoMoin,
+            eIoMoni,
             eHdFileState,
             eProcErrSt,
             eMoniCycle,
             eSelectHdPath,
             eIoMax,
             eSimulateMode,
-            eConslo,
+            eConsole,
             eMmiStart,
-            eMmiStopffset,
+            eMmiStop,
             eDisableTime,
             eSaveCycle,
             eSaveInp,
@@ -96,7 +96,7 @@ namespace eCatIoMmi
             eOutpSaveMode,
             eMixSave,
             eMixSaveMode,
-            eStratStatus,
+            eStartStatus,
             eEndStatus,
         }
 
@@ -126,7 +126,7 @@ namespace FS.FileIo
         public enum E_PGNM
         {
             E_SET_LEFT = 0x8001,    // ファイルが無い
-            E_SET_RIGTH = 0x8002,   // 項目内容が不正
+            E_SET_RIGHT = 0x8002,   // 項目内容が不正
         }
     }
 }

@@ -35,7 +35,7 @@ namespace eCatIoMmi
         private TabPage tabPage1;
         private TabPage tabPage2;
         private GroupBox groupBox1;
-        private Button btnNotHideSend;
+        private Button btnHideSend;
         private Button btnDispSend;
         private GroupBox groupBox2;
         private System.Windows.Forms.Label lblVal;
@@ -111,7 +111,7 @@ namespace eCatIoMmi
         // 戻 り 値： なし
         // 注　　意： なし
         // -----------------------------------------------------------------------
-        private void btnNotHideSend_Click(object sender, EventArgs e)
+        private void btnHideSend_Click(object sender, EventArgs e)
         {
             // コンソールを非表示にする
             fnConsoleChange(1);
@@ -281,7 +281,7 @@ namespace eCatIoMmi
             this.btnFlagCH = new System.Windows.Forms.Button();
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.btnNotHideSend = new System.Windows.Forms.Button();
+            this.btnHideSend = new System.Windows.Forms.Button();
             this.btnDispSend = new System.Windows.Forms.Button();
             this.tabControl1.SuspendLayout();
             this.tabPage1.SuspendLayout();
@@ -364,7 +364,7 @@ namespace eCatIoMmi
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.btnNotHideSend);
+            this.groupBox1.Controls.Add(this.btnHideSend);
             this.groupBox1.Controls.Add(this.btnDispSend);
             this.groupBox1.Location = new System.Drawing.Point(6, 6);
             this.groupBox1.Name = "groupBox1";
@@ -373,15 +373,15 @@ namespace eCatIoMmi
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "コンソール";
             // 
-            // btnNotHideSend
+            // btnHideSend
             // 
-            this.btnNotHideSend.Location = new System.Drawing.Point(121, 18);
-            this.btnNotHideSend.Name = "btnNotHideSend";
-            this.btnNotHideSend.Size = new System.Drawing.Size(101, 55);
-            this.btnNotHideSend.TabIndex = 1;
-            this.btnNotHideSend.Text = "コンソール非表示\r\n送信\r\n";
-            this.btnNotHideSend.UseVisualStyleBackColor = true;
-            this.btnNotHideSend.Click += new System.EventHandler(this.btnNotHideSend_Click);
+            this.btnHideSend.Location = new System.Drawing.Point(121, 18);
+            this.btnHideSend.Name = "btnHideSend";
+            this.btnHideSend.Size = new System.Drawing.Size(101, 55);
+            this.btnHideSend.TabIndex = 1;
+            this.btnHideSend.Text = "コンソール非表示\r\n送信\r\n";
+            this.btnHideSend.UseVisualStyleBackColor = true;
+            this.btnHideSend.Click += new System.EventHandler(this.btnHideSend_Click);
             // 
             // btnDispSend
             // 

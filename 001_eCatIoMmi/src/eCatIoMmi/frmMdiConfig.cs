@@ -23,7 +23,7 @@ namespace eCatIoMmi
         {
             InitializeComponent();
 
-            MonitorCycle = solnoria.clsCommon.clsSytem.uiMoniCycle;
+            MonitorCycle = solnoria.clsCommon.clsSystem.uiMoniCycle;
             LoggingCycle = solnoria.clsCommon.clsIOLog.uiSaveCycle;
             LoggingEnabled = (solnoria.clsCommon.clsIOLog.uiSaveInp != 0) || (solnoria.clsCommon.clsIOLog.uiSaveOut != 0);
         }

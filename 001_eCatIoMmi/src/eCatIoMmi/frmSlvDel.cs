@@ -41,15 +41,15 @@ namespace eCatIoMmi
         // ヘッダタイトル
         private string[] stHeaderName;
         // データソース
-        private string[] stClumnName;
+        private string[] stColumnName;
         // 幅
-        private int[] inClumnWidth;
+        private int[] inColumnWidth;
         // 表示・非表示
-        private bool[] boClumnVisible;
+        private bool[] boColumnVisible;
         // ヘッダー位置
         private DataGridViewContentAlignment[] inHead;
         // 編集許可
-        private bool[] boClumnReadOnly;
+        private bool[] boColumnReadOnly;
         // セル位置
         private DataGridViewContentAlignment[] CelAlig;
         //  ソートのタイプ
@@ -74,7 +74,7 @@ namespace eCatIoMmi
         /// <summary>
         /// Length of the per-column arrays, one per column (GRD_NO, GRD_PASSTITLE, GRD_PASS).
         /// </summary>
-        private int inColumnNum_Sales = 3;
+        private int inColumnNum = 3;
 
         /// <summary>
         /// コンストラクタ
@@ -123,15 +123,15 @@ namespace eCatIoMmi
             //------------------------------------------
             // 各列データソース
             //------------------------------------------
-            stClumnName = new string[inColumnNum_Sales];
-            stClumnName[GRD_NO] = "NO";
-            stClumnName[GRD_PASSTITLE] = "PASSTITLE";
-            stClumnName[GRD_PASS] = "PASS";
+            stColumnName = new string[inColumnNum];
+            stColumnName[GRD_NO] = "NO";
+            stColumnName[GRD_PASSTITLE] = "PASSTITLE";
+            stColumnName[GRD_PASS] = "PASS";
 
             //-------------
             // ヘッダタイトル
             //-------------
-            stHeaderName = new string[inColumnNum_Sales];
+            stHeaderName = new string[inColumnNum];
 
             stHeaderName[GRD_NO] = "No";
             stHeaderName[GRD_PASSTITLE] = "タイトル";
@@ -140,25 +140,25 @@ namespace eCatIoMmi
             //-------------
             // 幅
             //-------------
-            inClumnWidth = new int[inColumnNum_Sales];
+            inColumnWidth = new int[inColumnNum];
 
-            inClumnWidth[GRD_NO] = 30;
-            inClumnWidth[GRD_PASSTITLE] = 80;
-            inClumnWidth[GRD_PASS] = 575;
+            inColumnWidth[GRD_NO] = 30;
+            inColumnWidth[GRD_PASSTITLE] = 80;
+            inColumnWidth[GRD_PASS] = 575;
 
             //-------------
             // 表示・非表示
             //-------------
-            boClumnVisible = new bool[inColumnNum_Sales];
+            boColumnVisible = new bool[inColumnNum];
 
-            boClumnVisible[GRD_NO] = true;
-            boClumnVisible[GRD_PASSTITLE] = false;
-            boClumnVisible[GRD_PASS] = true;
+            boColumnVisible[GRD_NO] = true;
+            boColumnVisible[GRD_PASSTITLE] = false;
+            boColumnVisible[GRD_PASS] = true;
 
             //-------------
             // ヘッダー位置
             //-------------
-            inHead = new DataGridViewContentAlignment[inColumnNum_Sales];
+            inHead = new DataGridViewContentAlignment[inColumnNum];
 
             inHead[GRD_NO] = DataGridViewContentAlignment.MiddleCenter;
             inHead[GRD_PASSTITLE] = DataGridViewContentAlignment.MiddleCenter;
@@ -167,16 +167,16 @@ namespace eCatIoMmi
             //--------------
             // 編集許可
             //--------------
-            boClumnReadOnly = new bool[inColumnNum_Sales];
+            boColumnReadOnly = new bool[inColumnNum];
 
-            boClumnReadOnly[GRD_NO] = true;
-            boClumnReadOnly[GRD_PASSTITLE] = true;
-            boClumnReadOnly[GRD_PASS] = true;
+            boColumnReadOnly[GRD_NO] = true;
+            boColumnReadOnly[GRD_PASSTITLE] = true;
+            boColumnReadOnly[GRD_PASS] = true;
 
             //-------------
             // セル位置
             //-------------
-            CelAlig = new DataGridViewContentAlignment[inColumnNum_Sales];
+            CelAlig = new DataGridViewContentAlignment[inColumnNum];
             CelAlig[GRD_NO] = DataGridViewContentAlignment.MiddleCenter;
             CelAlig[GRD_PASSTITLE] = DataGridViewContentAlignment.MiddleLeft;
             CelAlig[GRD_PASS] = DataGridViewContentAlignment.MiddleLeft;
@@ -184,7 +184,7 @@ namespace eCatIoMmi
             //--------------
             // ソートのタイプ 
             //--------------
-            SortMode = new DataGridViewColumnSortMode[inColumnNum_Sales];
+            SortMode = new DataGridViewColumnSortMode[inColumnNum];
 
             SortMode[GRD_NO] = DataGridViewColumnSortMode.NotSortable;
             SortMode[GRD_PASSTITLE] = DataGridViewColumnSortMode.NotSortable;
@@ -242,7 +242,7 @@ namespace eCatIoMmi
 
                 // DataPropertyName only matters for data binding. Rows here are added by hand in
                 // fnDispSlaveList.
-                gridSlave.Columns[inLoop].DataPropertyName = stClumnName[inLoop];
+                gridSlave.Columns[inLoop].DataPropertyName = stColumnName[inLoop];
 
                 inLoop++;
             }
@@ -256,11 +256,11 @@ namespace eCatIoMmi
             {
                 //=======================================
                 // 幅
-                gridSlave.Columns[inLoop].Width = inClumnWidth[inLoop];
+                gridSlave.Columns[inLoop].Width = inColumnWidth[inLoop];
 
                 //=======================================
                 // 表示・非表示
-                gridSlave.Columns[inLoop].Visible = boClumnVisible[inLoop];
+                gridSlave.Columns[inLoop].Visible = boColumnVisible[inLoop];
 
                 //=======================================
                 // ヘッダー位置 
@@ -268,7 +268,7 @@ namespace eCatIoMmi
 
                 //=======================================
                 // 編集許可
-                gridSlave.Columns[inLoop].ReadOnly = boClumnReadOnly[inLoop];
+                gridSlave.Columns[inLoop].ReadOnly = boColumnReadOnly[inLoop];
 
                 //=======================================
                 // ソートタイプ

@@ -53,7 +53,7 @@ namespace eCatIoMmi
 
         //128バイトの10進数
         public int inOffset16; //1バイト
-        public int inLenghth16; //1バイト
+        public int inLength16; //1バイト
 
         //最小化時の前回状態
         private FormWindowState fwsLastState;
@@ -379,7 +379,7 @@ namespace eCatIoMmi
             fnSetReConfig();
 
             //一括出力
-            if (solnoria.clsCommon.clsSytem.uiWriteInp == 0 && solnoria.clsCommon.clsSytem.uiWriteOut == 0)
+            if (solnoria.clsCommon.clsSystem.uiWriteInp == 0 && solnoria.clsCommon.clsSystem.uiWriteOut == 0)
             {
                 btnOutput.Visible = false;
             }
@@ -444,9 +444,9 @@ namespace eCatIoMmi
             gridMain.DataSource = bindDataGridSrc;
 
             //監視周期を設定
-            if (timerViewCycle.Interval != (int)solnoria.clsCommon.clsSytem.uiMoniCycle)
+            if (timerViewCycle.Interval != (int)solnoria.clsCommon.clsSystem.uiMoniCycle)
             {
-                timerViewCycle.Interval = (int)solnoria.clsCommon.clsSytem.uiMoniCycle;
+                timerViewCycle.Interval = (int)solnoria.clsCommon.clsSystem.uiMoniCycle;
             }
 
             if (gridMain.ColumnHeadersDefaultCellStyle.Alignment != DataGridViewContentAlignment.MiddleCenter)
@@ -467,7 +467,7 @@ namespace eCatIoMmi
             }
 
             //メモリ書き込み列の表示可否
-            if (solnoria.clsCommon.clsSytem.uiWriteOut == 0)
+            if (solnoria.clsCommon.clsSystem.uiWriteOut == 0)
             {
                 // The write column is shown only when output writing is allowed.
                 gridMain.Columns[7].Visible = false;
@@ -711,7 +711,7 @@ namespace eCatIoMmi
             fnOverwriteGridData();
 
             //タイマーのインターバル値を格納して、
-            timerViewCycle.Interval = (int)solnoria.clsCommon.clsSytem.uiMoniCycle;
+            timerViewCycle.Interval = (int)solnoria.clsCommon.clsSystem.uiMoniCycle;
 
             //イベント再開
             timerViewCycle.Enabled = true;
@@ -781,7 +781,7 @@ namespace eCatIoMmi
             // to the front by setting TopMost on and then off.
             if (fmOutputConfig == null || fmOutputConfig.IsDisposed)
             {
-                fmOutputConfig = new frmOutputConfig(ref ecDATA, ref gridMain, ref fmVConf, ref stDfTB, (int)solnoria.clsCommon.clsSytem.uiWriteInp, (int)solnoria.clsCommon.clsSytem.uiWriteOut);
+                fmOutputConfig = new frmOutputConfig(ref ecDATA, ref gridMain, ref fmVConf, ref stDfTB, (int)solnoria.clsCommon.clsSystem.uiWriteInp, (int)solnoria.clsCommon.clsSystem.uiWriteOut);
                 fmOutputConfig.StartPosition = FormStartPosition.CenterScreen;
                 fmOutputConfig.Show();
                 return;
@@ -902,7 +902,7 @@ namespace eCatIoMmi
             }
 
             inOffset16 = han;
-            inLenghth16 = len;
+            inLength16 = len;
         }
 
         #region "最小化時に隠したい項目の検討"

@@ -175,7 +175,7 @@ namespace eCatIoMmi
             /// <summary>RSI-ECAT処理終了ステータス</summary>
             dwProcFin = 0x0004,
             /// <summary>モニタ動作状態</summary>
-            dwIoMoin = 0x008,
+            dwIoMoni = 0x008,
             /// <summary>ハンドラファイル選択状態</summary>
             dwHdFileState = 0x0210,
             /// <summary>エラーステータス</summary>
@@ -190,11 +190,11 @@ namespace eCatIoMmi
             /// <summary>擬似入出力モード</summary>
             dwSimulateMode = 0x344,
             /// <summary>コンソール表示/非表示</summary>
-            dwConslo = 0x348,
+            dwConsole = 0x348,
             /// <summary>モニタ同時起動設定</summary>
             dwMmiStart = 0x34C,
             /// <summary>モニタ同時終了設定</summary>
-            dwMmiStopffset = 0x350,
+            dwMmiStop = 0x350,
             /// <summary>ECAT無効化時間</summary>
             dwDisableTime = 0x354,
 
@@ -254,13 +254,13 @@ namespace eCatIoMmi
             string AppPath = System.IO.Path.GetDirectoryName(stPath);
             imgRun = Properties.Resources.IMG_MONITOR;
             imgStop = Properties.Resources.IMG_STOP;
-            double inWix = solnoria.clsCommon.clsSytem.uiWindowSize;
+            double inWix = solnoria.clsCommon.clsSystem.uiWindowSize;
             inWix /= 100;
             this.MaximumSize = new System.Drawing.Size(0, 0);
             // At 100 percent the window is widened past the work area by a few pixels on each side
             // so the frame edges sit off-screen; any other value is a percentage of the work area,
             // centred.
-            if (solnoria.clsCommon.clsSytem.uiWindowSize == 100)
+            if (solnoria.clsCommon.clsSystem.uiWindowSize == 100)
             {
                 this.Padding = new System.Windows.Forms.Padding(0);
                 this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
@@ -423,7 +423,7 @@ namespace eCatIoMmi
             if (bRt == true)
             {
                 fnDelChildForm();
-                this.lblSelectSlvPath.Text = solnoria.clsCommon.clsSytem.stHdPath01;
+                this.lblSelectSlvPath.Text = solnoria.clsCommon.clsSystem.stHdPath01;
                 fnCreateChildForm(1);
 
                 if (lblState.Text != Properties.Resources.LBLSTATE_CLEAR) fnMonbtnEnable();
@@ -554,7 +554,7 @@ namespace eCatIoMmi
                 }
 
 
-                fnMemWrite_Ini_Val(1, (int)TAG_eCatIFInfoTB.eInite.eIoMoin);
+                fnMemWrite_Ini_Val(1, (int)TAG_eCatIFInfoTB.eInite.eIoMoni);
                 chkMonitoring.Text = Properties.Resources.BTN_MONITOR_STOP;
                 this.chkMonitoring.Image = imgStop;  //停止はブレイク画像
                 fnAddEventLog(Properties.Resources.EVT_0003);
@@ -571,7 +571,7 @@ namespace eCatIoMmi
                 // caption and buttons switch back either way.
                 if (fnCheckINtimeKernelRunning() == 0)
                 {
-                    fnMemWrite_Ini_Val(0, (int)TAG_eCatIFInfoTB.eInite.eIoMoin);
+                    fnMemWrite_Ini_Val(0, (int)TAG_eCatIFInfoTB.eInite.eIoMoni);
                     this.stDefTB.stIFInfo.dwIoMoni = 0;
                 }
 
@@ -599,7 +599,7 @@ namespace eCatIoMmi
             clsLog.Print(Properties.Resources.LOG_CONFIG_START);
 
             // 環境設定ダイアログに現在の値を設定
-            this.fmEnvConfig.MonitorCycle = solnoria.clsCommon.clsSytem.uiMoniCycle;
+            this.fmEnvConfig.MonitorCycle = solnoria.clsCommon.clsSystem.uiMoniCycle;
             this.fmEnvConfig.LoggingCycle = solnoria.clsCommon.clsIOLog.uiSaveCycle;
             // Logging counts as enabled if either the input or the output save flag is nonzero;
             // saving writes one flag to both.
@@ -615,7 +615,7 @@ namespace eCatIoMmi
                 }
                 clsLog.Print(Properties.Resources.LOG_CONFIG_EXIT);
 
-                solnoria.clsCommon.clsSytem.uiMoniCycle = this.fmEnvConfig.MonitorCycle;
+                solnoria.clsCommon.clsSystem.uiMoniCycle = this.fmEnvConfig.MonitorCycle;
                 solnoria.clsCommon.clsIOLog.uiSaveCycle = this.fmEnvConfig.LoggingCycle;
                 solnoria.clsCommon.clsIOLog.uiSaveInp = (uint)(this.fmEnvConfig.LoggingEnabled ?
                     1 :
@@ -625,7 +625,7 @@ namespace eCatIoMmi
                 // New settings go to the shared INI area, the save flags also go to the input and
                 // output log areas at 0 and 10, and last to the INI file, so the engine sees them
                 // even if the file write fails.
-                fnMemWrite_Ini_Val(solnoria.clsCommon.clsSytem.uiMoniCycle, (int)TAG_eCatIFInfoTB.eInite.eMoniCycle);
+                fnMemWrite_Ini_Val(solnoria.clsCommon.clsSystem.uiMoniCycle, (int)TAG_eCatIFInfoTB.eInite.eMoniCycle);
                 fnMemWrite_Ini_Val(solnoria.clsCommon.clsIOLog.uiSaveCycle, (int)TAG_eCatIFInfoTB.eInite.eSaveCycle);
                 fnMemWrite_Ini_Val(solnoria.clsCommon.clsIOLog.uiSaveInp, (int)TAG_eCatIFInfoTB.eInite.eSaveInp);
                 fnMemWrite_Ini_Val(solnoria.clsCommon.clsIOLog.uiSaveOut, (int)TAG_eCatIFInfoTB.eInite.eSaveOut);
@@ -638,7 +638,7 @@ namespace eCatIoMmi
                     newIni.fnIniStw("LOG", "SaveCycle", solnoria.clsCommon.clsIOLog.uiSaveCycle.ToString());
                     newIni.fnIniStw("LOG", "SaveInp", solnoria.clsCommon.clsIOLog.uiSaveInp.ToString());
                     newIni.fnIniStw("LOG", "SaveOut", solnoria.clsCommon.clsIOLog.uiSaveOut.ToString());
-                    newIni.fnIniStw("SYSTEM", "MoniCycle", solnoria.clsCommon.clsSytem.uiMoniCycle.ToString());
+                    newIni.fnIniStw("SYSTEM", "MoniCycle", solnoria.clsCommon.clsSystem.uiMoniCycle.ToString());
                 }
                 catch (Exception exp)
                 {
@@ -690,7 +690,7 @@ namespace eCatIoMmi
                         clsLog.Print("履歴からスレーブ定義ファイルを選択");
 
                         fnDelChildForm();
-                        this.lblSelectSlvPath.Text = solnoria.clsCommon.clsSytem.stHdPath01;
+                        this.lblSelectSlvPath.Text = solnoria.clsCommon.clsSystem.stHdPath01;
                         fnCreateChildForm(1);
 
                         if (lblState.Text != Properties.Resources.LBLSTATE_CLEAR) fnMonbtnEnable();
@@ -941,11 +941,11 @@ namespace eCatIoMmi
             ArrayList listSlave = fnDefFileSort();
 
             //INIファイルの書き込み
-            fnMemWrite_Ini_Val(solnoria.clsCommon.clsSytem.uiMoniCycle, (int)TAG_eCatIFInfoTB.eInite.eMoniCycle);
-            fnMemWrite_Ini_Val(solnoria.clsCommon.clsSytem.uiConsole, (int)TAG_eCatIFInfoTB.eInite.eConslo);
-            fnMemWrite_Ini_Val(solnoria.clsCommon.clsSytem.uiMntStart, (int)TAG_eCatIFInfoTB.eInite.eMmiStart);
-            fnMemWrite_Ini_Val(solnoria.clsCommon.clsSytem.uiMntStop, (int)TAG_eCatIFInfoTB.eInite.eMmiStopffset);
-            fnMemWrite_Ini_Val(solnoria.clsCommon.clsSytem.uiDisableTime, (int)TAG_eCatIFInfoTB.eInite.eDisableTime);
+            fnMemWrite_Ini_Val(solnoria.clsCommon.clsSystem.uiMoniCycle, (int)TAG_eCatIFInfoTB.eInite.eMoniCycle);
+            fnMemWrite_Ini_Val(solnoria.clsCommon.clsSystem.uiConsole, (int)TAG_eCatIFInfoTB.eInite.eConsole);
+            fnMemWrite_Ini_Val(solnoria.clsCommon.clsSystem.uiMntStart, (int)TAG_eCatIFInfoTB.eInite.eMmiStart);
+            fnMemWrite_Ini_Val(solnoria.clsCommon.clsSystem.uiMntStop, (int)TAG_eCatIFInfoTB.eInite.eMmiStop);
+            fnMemWrite_Ini_Val(solnoria.clsCommon.clsSystem.uiDisableTime, (int)TAG_eCatIFInfoTB.eInite.eDisableTime);
             fnMemWrite_Ini_Val(solnoria.clsCommon.clsIOLog.uiSaveCycle, (int)TAG_eCatIFInfoTB.eInite.eSaveCycle);
             fnMemWrite_Ini_Val(solnoria.clsCommon.clsIOLog.uiSaveInp, (int)TAG_eCatIFInfoTB.eInite.eSaveInp);
             fnMemWrite_Ini_Val(solnoria.clsCommon.clsIOLog.uiSaveOut, (int)TAG_eCatIFInfoTB.eInite.eSaveOut);
@@ -954,7 +954,7 @@ namespace eCatIoMmi
             fnMemWrite_Ini_Str(solnoria.clsCommon.clsECat.stInpName, (int)TAG_eCatIFInfoTB.eInfoState.eInpName);
             fnMemWrite_Ini_Str(solnoria.clsCommon.clsECat.stOutName, (int)TAG_eCatIFInfoTB.eInfoState.eOutName);
             fnMemWrite_Ini_Str(solnoria.clsCommon.clsECat.stStatName, (int)TAG_eCatIFInfoTB.eInfoState.eStatName);
-            fnMemWrite_Ini_Str(solnoria.clsCommon.clsSytem.stMntName, (int)TAG_eCatIFInfoTB.eInfoState.eMntName);
+            fnMemWrite_Ini_Str(solnoria.clsCommon.clsSystem.stMntName, (int)TAG_eCatIFInfoTB.eInfoState.eMntName);
             fnMemWrite_Ini_Str(solnoria.clsCommon.clsIOLog.stPathInp, (int)TAG_eCatIFInfoTB.eInfoState.eLogFolderInp);
             fnMemWrite_Ini_Str(solnoria.clsCommon.clsIOLog.stPathOut, (int)TAG_eCatIFInfoTB.eInfoState.eLogFolderOut);
 
@@ -986,11 +986,11 @@ namespace eCatIoMmi
 
             //INIファイルの書き込み
 
-            eCatTB_ShaMem.stINI.dwMoniCycle = solnoria.clsCommon.clsSytem.uiMoniCycle;
-            eCatTB_ShaMem.stINI.dwConsole = solnoria.clsCommon.clsSytem.uiConsole;
-            eCatTB_ShaMem.stINI.dwMntStart = solnoria.clsCommon.clsSytem.uiMntStart;
-            eCatTB_ShaMem.stINI.dwMntStop = solnoria.clsCommon.clsSytem.uiMntStop;
-            eCatTB_ShaMem.stINI.dwDisableTime = solnoria.clsCommon.clsSytem.uiDisableTime;
+            eCatTB_ShaMem.stINI.dwMoniCycle = solnoria.clsCommon.clsSystem.uiMoniCycle;
+            eCatTB_ShaMem.stINI.dwConsole = solnoria.clsCommon.clsSystem.uiConsole;
+            eCatTB_ShaMem.stINI.dwMntStart = solnoria.clsCommon.clsSystem.uiMntStart;
+            eCatTB_ShaMem.stINI.dwMntStop = solnoria.clsCommon.clsSystem.uiMntStop;
+            eCatTB_ShaMem.stINI.dwDisableTime = solnoria.clsCommon.clsSystem.uiDisableTime;
             eCatTB_ShaMem.stINI.dwSaveCycle = solnoria.clsCommon.clsIOLog.uiSaveCycle;
             eCatTB_ShaMem.stINI.dwSaveInp = solnoria.clsCommon.clsIOLog.uiSaveInp;
             eCatTB_ShaMem.stINI.dwSaveOut = solnoria.clsCommon.clsIOLog.uiSaveOut;
@@ -999,24 +999,24 @@ namespace eCatIoMmi
             eCatTB_ShaMem.stINI.chInpName = solnoria.clsCommon.clsECat.stInpName;
             eCatTB_ShaMem.stINI.chOutName = solnoria.clsCommon.clsECat.stOutName;
             eCatTB_ShaMem.stINI.chStatName = solnoria.clsCommon.clsECat.stStatName;
-            eCatTB_ShaMem.stINI.chMntName = solnoria.clsCommon.clsSytem.stMntName;
+            eCatTB_ShaMem.stINI.chMntName = solnoria.clsCommon.clsSystem.stMntName;
 
-            eCatTB_ShaMem.stINI.chHdPath01 = solnoria.clsCommon.clsSytem.stHdPath01;
-            eCatTB_ShaMem.stINI.chHdPath02 = solnoria.clsCommon.clsSytem.stHdPath02;
-            eCatTB_ShaMem.stINI.chHdPath03 = solnoria.clsCommon.clsSytem.stHdPath03;
-            eCatTB_ShaMem.stINI.chHdPath04 = solnoria.clsCommon.clsSytem.stHdPath04;
-            eCatTB_ShaMem.stINI.chHdPath05 = solnoria.clsCommon.clsSytem.stHdPath05;
-            eCatTB_ShaMem.stINI.chHdPath06 = solnoria.clsCommon.clsSytem.stHdPath06;
-            eCatTB_ShaMem.stINI.chHdPath07 = solnoria.clsCommon.clsSytem.stHdPath07;
-            eCatTB_ShaMem.stINI.chHdPath08 = solnoria.clsCommon.clsSytem.stHdPath08;
-            eCatTB_ShaMem.stINI.chHdPath09 = solnoria.clsCommon.clsSytem.stHdPath09;
-            eCatTB_ShaMem.stINI.chHdPath10 = solnoria.clsCommon.clsSytem.stHdPath10;
-            eCatTB_ShaMem.stINI.chHdPath11 = solnoria.clsCommon.clsSytem.stHdPath11;
-            eCatTB_ShaMem.stINI.chHdPath12 = solnoria.clsCommon.clsSytem.stHdPath12;
-            eCatTB_ShaMem.stINI.chHdPath13 = solnoria.clsCommon.clsSytem.stHdPath13;
-            eCatTB_ShaMem.stINI.chHdPath14 = solnoria.clsCommon.clsSytem.stHdPath14;
-            eCatTB_ShaMem.stINI.chHdPath15 = solnoria.clsCommon.clsSytem.stHdPath15;
-            eCatTB_ShaMem.stINI.chHdPath16 = solnoria.clsCommon.clsSytem.stHdPath16;
+            eCatTB_ShaMem.stINI.chHdPath01 = solnoria.clsCommon.clsSystem.stHdPath01;
+            eCatTB_ShaMem.stINI.chHdPath02 = solnoria.clsCommon.clsSystem.stHdPath02;
+            eCatTB_ShaMem.stINI.chHdPath03 = solnoria.clsCommon.clsSystem.stHdPath03;
+            eCatTB_ShaMem.stINI.chHdPath04 = solnoria.clsCommon.clsSystem.stHdPath04;
+            eCatTB_ShaMem.stINI.chHdPath05 = solnoria.clsCommon.clsSystem.stHdPath05;
+            eCatTB_ShaMem.stINI.chHdPath06 = solnoria.clsCommon.clsSystem.stHdPath06;
+            eCatTB_ShaMem.stINI.chHdPath07 = solnoria.clsCommon.clsSystem.stHdPath07;
+            eCatTB_ShaMem.stINI.chHdPath08 = solnoria.clsCommon.clsSystem.stHdPath08;
+            eCatTB_ShaMem.stINI.chHdPath09 = solnoria.clsCommon.clsSystem.stHdPath09;
+            eCatTB_ShaMem.stINI.chHdPath10 = solnoria.clsCommon.clsSystem.stHdPath10;
+            eCatTB_ShaMem.stINI.chHdPath11 = solnoria.clsCommon.clsSystem.stHdPath11;
+            eCatTB_ShaMem.stINI.chHdPath12 = solnoria.clsCommon.clsSystem.stHdPath12;
+            eCatTB_ShaMem.stINI.chHdPath13 = solnoria.clsCommon.clsSystem.stHdPath13;
+            eCatTB_ShaMem.stINI.chHdPath14 = solnoria.clsCommon.clsSystem.stHdPath14;
+            eCatTB_ShaMem.stINI.chHdPath15 = solnoria.clsCommon.clsSystem.stHdPath15;
+            eCatTB_ShaMem.stINI.chHdPath16 = solnoria.clsCommon.clsSystem.stHdPath16;
 
             //起動スプライン定義
             eCatTB_ShaMem.stSmpINp.chLogFolder = solnoria.clsCommon.clsIOLog.stPathInp;
@@ -1038,29 +1038,29 @@ namespace eCatIoMmi
         /// <returns>スレーブ定義ファイルパス一覧</returns>
         private ArrayList fnDefFileSort()
         {
-            ArrayList aaaa = new ArrayList();
+            ArrayList listDefFilePath = new ArrayList();
 
 
             // Always returns 16 entries, with null paths as empty strings, so index lookups by
             // callers stay in range.
-            for (int i = 0; i < 16;i++ ) aaaa.Add("");
-            if (solnoria.clsCommon.clsSytem.stHdPath01 != null) aaaa[0] = solnoria.clsCommon.clsSytem.stHdPath01;
-            if (solnoria.clsCommon.clsSytem.stHdPath02 != null) aaaa[1] = solnoria.clsCommon.clsSytem.stHdPath02;
-            if (solnoria.clsCommon.clsSytem.stHdPath03 != null) aaaa[2] = solnoria.clsCommon.clsSytem.stHdPath03;
-            if (solnoria.clsCommon.clsSytem.stHdPath04 != null) aaaa[3] = solnoria.clsCommon.clsSytem.stHdPath04;
-            if (solnoria.clsCommon.clsSytem.stHdPath05 != null) aaaa[4] = solnoria.clsCommon.clsSytem.stHdPath05;
-            if (solnoria.clsCommon.clsSytem.stHdPath06 != null) aaaa[5] = solnoria.clsCommon.clsSytem.stHdPath06;
-            if (solnoria.clsCommon.clsSytem.stHdPath07 != null) aaaa[6] = solnoria.clsCommon.clsSytem.stHdPath07;
-            if (solnoria.clsCommon.clsSytem.stHdPath08 != null) aaaa[7] = solnoria.clsCommon.clsSytem.stHdPath08;
-            if (solnoria.clsCommon.clsSytem.stHdPath09 != null) aaaa[8] = solnoria.clsCommon.clsSytem.stHdPath09;
-            if (solnoria.clsCommon.clsSytem.stHdPath10 != null) aaaa[9] = solnoria.clsCommon.clsSytem.stHdPath10;
-            if (solnoria.clsCommon.clsSytem.stHdPath11 != null) aaaa[10] = solnoria.clsCommon.clsSytem.stHdPath11;
-            if (solnoria.clsCommon.clsSytem.stHdPath12 != null) aaaa[11] = solnoria.clsCommon.clsSytem.stHdPath12;
-            if (solnoria.clsCommon.clsSytem.stHdPath13 != null) aaaa[12] = solnoria.clsCommon.clsSytem.stHdPath13;
-            if (solnoria.clsCommon.clsSytem.stHdPath14 != null) aaaa[13] = solnoria.clsCommon.clsSytem.stHdPath14;
-            if (solnoria.clsCommon.clsSytem.stHdPath15 != null) aaaa[14] = solnoria.clsCommon.clsSytem.stHdPath15;
-            if (solnoria.clsCommon.clsSytem.stHdPath16 != null) aaaa[15] = solnoria.clsCommon.clsSytem.stHdPath16;
-            return aaaa;
+            for (int i = 0; i < 16;i++ ) listDefFilePath.Add("");
+            if (solnoria.clsCommon.clsSystem.stHdPath01 != null) listDefFilePath[0] = solnoria.clsCommon.clsSystem.stHdPath01;
+            if (solnoria.clsCommon.clsSystem.stHdPath02 != null) listDefFilePath[1] = solnoria.clsCommon.clsSystem.stHdPath02;
+            if (solnoria.clsCommon.clsSystem.stHdPath03 != null) listDefFilePath[2] = solnoria.clsCommon.clsSystem.stHdPath03;
+            if (solnoria.clsCommon.clsSystem.stHdPath04 != null) listDefFilePath[3] = solnoria.clsCommon.clsSystem.stHdPath04;
+            if (solnoria.clsCommon.clsSystem.stHdPath05 != null) listDefFilePath[4] = solnoria.clsCommon.clsSystem.stHdPath05;
+            if (solnoria.clsCommon.clsSystem.stHdPath06 != null) listDefFilePath[5] = solnoria.clsCommon.clsSystem.stHdPath06;
+            if (solnoria.clsCommon.clsSystem.stHdPath07 != null) listDefFilePath[6] = solnoria.clsCommon.clsSystem.stHdPath07;
+            if (solnoria.clsCommon.clsSystem.stHdPath08 != null) listDefFilePath[7] = solnoria.clsCommon.clsSystem.stHdPath08;
+            if (solnoria.clsCommon.clsSystem.stHdPath09 != null) listDefFilePath[8] = solnoria.clsCommon.clsSystem.stHdPath09;
+            if (solnoria.clsCommon.clsSystem.stHdPath10 != null) listDefFilePath[9] = solnoria.clsCommon.clsSystem.stHdPath10;
+            if (solnoria.clsCommon.clsSystem.stHdPath11 != null) listDefFilePath[10] = solnoria.clsCommon.clsSystem.stHdPath11;
+            if (solnoria.clsCommon.clsSystem.stHdPath12 != null) listDefFilePath[11] = solnoria.clsCommon.clsSystem.stHdPath12;
+            if (solnoria.clsCommon.clsSystem.stHdPath13 != null) listDefFilePath[12] = solnoria.clsCommon.clsSystem.stHdPath13;
+            if (solnoria.clsCommon.clsSystem.stHdPath14 != null) listDefFilePath[13] = solnoria.clsCommon.clsSystem.stHdPath14;
+            if (solnoria.clsCommon.clsSystem.stHdPath15 != null) listDefFilePath[14] = solnoria.clsCommon.clsSystem.stHdPath15;
+            if (solnoria.clsCommon.clsSystem.stHdPath16 != null) listDefFilePath[15] = solnoria.clsCommon.clsSystem.stHdPath16;
+            return listDefFilePath;
         }
         
         /// <summary>
@@ -1083,8 +1083,8 @@ namespace eCatIoMmi
                 case (int)TAG_eCatIFInfoTB.eInite.eProcFin:
                     uiSetPoint = (uint)OFFSET_INI.dwProcFin;
                     break;
-                case (int)TAG_eCatIFInfoTB.eInite.eIoMoin:
-                    uiSetPoint = (uint)OFFSET_INI.dwIoMoin;
+                case (int)TAG_eCatIFInfoTB.eInite.eIoMoni:
+                    uiSetPoint = (uint)OFFSET_INI.dwIoMoni;
                     break;
                 case (int)TAG_eCatIFInfoTB.eInite.eHdFileState:
                     uiSetPoint = (uint)OFFSET_INI.dwHdFileState;
@@ -1105,14 +1105,14 @@ namespace eCatIoMmi
                 case (int)TAG_eCatIFInfoTB.eInite.eSimulateMode:
                     uiSetPoint = (uint)OFFSET_INI.dwSimulateMode;
                     break;
-                case (int)TAG_eCatIFInfoTB.eInite.eConslo:
-                    uiSetPoint = (uint)OFFSET_INI.dwConslo;
+                case (int)TAG_eCatIFInfoTB.eInite.eConsole:
+                    uiSetPoint = (uint)OFFSET_INI.dwConsole;
                     break;
                 case (int)TAG_eCatIFInfoTB.eInite.eMmiStart:
                     uiSetPoint = (uint)OFFSET_INI.dwMmiStart;
                     break;
-                case (int)TAG_eCatIFInfoTB.eInite.eMmiStopffset:
-                    uiSetPoint = (uint)OFFSET_INI.dwMmiStopffset;
+                case (int)TAG_eCatIFInfoTB.eInite.eMmiStop:
+                    uiSetPoint = (uint)OFFSET_INI.dwMmiStop;
                     break;
                 case (int)TAG_eCatIFInfoTB.eInite.eDisableTime:
                     uiSetPoint = (uint)OFFSET_INI.dwDisableTime;
@@ -1147,7 +1147,7 @@ namespace eCatIoMmi
                 case (int)TAG_eCatIFInfoTB.eInite.eMixSaveMode:
                     uiSetPoint = (uint)OFFSET_INI.dwMixSaveMode;
                     break;
-                case (int)TAG_eCatIFInfoTB.eInite.eStratStatus:
+                case (int)TAG_eCatIFInfoTB.eInite.eStartStatus:
                     uiSetPoint = inStartStatusPoint;
                     break;
                 case (int)TAG_eCatIFInfoTB.eInite.eEndStatus:
@@ -1381,22 +1381,22 @@ namespace eCatIoMmi
             // Paths are copied into the local struct between a read and a write of the shared block.
             fneCatIFInfoTB_Read();
 
-            eCatTB_ShaMem.stINI.chHdPath01 = solnoria.clsCommon.clsSytem.stHdPath01;
-            eCatTB_ShaMem.stINI.chHdPath02 = solnoria.clsCommon.clsSytem.stHdPath02;
-            eCatTB_ShaMem.stINI.chHdPath03 = solnoria.clsCommon.clsSytem.stHdPath03;
-            eCatTB_ShaMem.stINI.chHdPath04 = solnoria.clsCommon.clsSytem.stHdPath04;
-            eCatTB_ShaMem.stINI.chHdPath05 = solnoria.clsCommon.clsSytem.stHdPath05;
-            eCatTB_ShaMem.stINI.chHdPath06 = solnoria.clsCommon.clsSytem.stHdPath06;
-            eCatTB_ShaMem.stINI.chHdPath07 = solnoria.clsCommon.clsSytem.stHdPath07;
-            eCatTB_ShaMem.stINI.chHdPath08 = solnoria.clsCommon.clsSytem.stHdPath08;
-            eCatTB_ShaMem.stINI.chHdPath09 = solnoria.clsCommon.clsSytem.stHdPath09;
-            eCatTB_ShaMem.stINI.chHdPath10 = solnoria.clsCommon.clsSytem.stHdPath10;
-            eCatTB_ShaMem.stINI.chHdPath11 = solnoria.clsCommon.clsSytem.stHdPath11;
-            eCatTB_ShaMem.stINI.chHdPath12 = solnoria.clsCommon.clsSytem.stHdPath12;
-            eCatTB_ShaMem.stINI.chHdPath13 = solnoria.clsCommon.clsSytem.stHdPath13;
-            eCatTB_ShaMem.stINI.chHdPath14 = solnoria.clsCommon.clsSytem.stHdPath14;
-            eCatTB_ShaMem.stINI.chHdPath15 = solnoria.clsCommon.clsSytem.stHdPath15;
-            eCatTB_ShaMem.stINI.chHdPath16 = solnoria.clsCommon.clsSytem.stHdPath16;
+            eCatTB_ShaMem.stINI.chHdPath01 = solnoria.clsCommon.clsSystem.stHdPath01;
+            eCatTB_ShaMem.stINI.chHdPath02 = solnoria.clsCommon.clsSystem.stHdPath02;
+            eCatTB_ShaMem.stINI.chHdPath03 = solnoria.clsCommon.clsSystem.stHdPath03;
+            eCatTB_ShaMem.stINI.chHdPath04 = solnoria.clsCommon.clsSystem.stHdPath04;
+            eCatTB_ShaMem.stINI.chHdPath05 = solnoria.clsCommon.clsSystem.stHdPath05;
+            eCatTB_ShaMem.stINI.chHdPath06 = solnoria.clsCommon.clsSystem.stHdPath06;
+            eCatTB_ShaMem.stINI.chHdPath07 = solnoria.clsCommon.clsSystem.stHdPath07;
+            eCatTB_ShaMem.stINI.chHdPath08 = solnoria.clsCommon.clsSystem.stHdPath08;
+            eCatTB_ShaMem.stINI.chHdPath09 = solnoria.clsCommon.clsSystem.stHdPath09;
+            eCatTB_ShaMem.stINI.chHdPath10 = solnoria.clsCommon.clsSystem.stHdPath10;
+            eCatTB_ShaMem.stINI.chHdPath11 = solnoria.clsCommon.clsSystem.stHdPath11;
+            eCatTB_ShaMem.stINI.chHdPath12 = solnoria.clsCommon.clsSystem.stHdPath12;
+            eCatTB_ShaMem.stINI.chHdPath13 = solnoria.clsCommon.clsSystem.stHdPath13;
+            eCatTB_ShaMem.stINI.chHdPath14 = solnoria.clsCommon.clsSystem.stHdPath14;
+            eCatTB_ShaMem.stINI.chHdPath15 = solnoria.clsCommon.clsSystem.stHdPath15;
+            eCatTB_ShaMem.stINI.chHdPath16 = solnoria.clsCommon.clsSystem.stHdPath16;
             fneCatIFInfoTB_Write();
             return true;
         }
@@ -1449,7 +1449,7 @@ namespace eCatIoMmi
                     strCaption = Properties.Resources.E_MSG_TITLE;
 
                 }
-                else if ((ushort)FS.FileIo.Def.E_PGNM.E_SET_RIGTH == inRtINIFile)
+                else if ((ushort)FS.FileIo.Def.E_PGNM.E_SET_RIGHT == inRtINIFile)
                 {
                     strMsg = String.Format(Properties.Resources.E8002, strDefPath_, inLine_, inErrCode_);
                     strCaption = Properties.Resources.E_MSG_TITLE;
@@ -1986,7 +1986,7 @@ namespace eCatIoMmi
 
             // With no current definition file, new-layout and snapshot buttons stay off because
             // both need a loaded slave definition.
-            if (solnoria.clsCommon.clsSytem.stHdPath01 == "")
+            if (solnoria.clsCommon.clsSystem.stHdPath01 == "")
             {
                 btnNew.Enabled = false;
                 btnIOSave.Enabled = false;
@@ -2020,7 +2020,7 @@ namespace eCatIoMmi
 
         private void fnMonbtnEnable()
         {
-            if (solnoria.clsCommon.clsSytem.stHdPath01 == "")
+            if (solnoria.clsCommon.clsSystem.stHdPath01 == "")
             {
                 chkMonitoring.Enabled = false;
             }
@@ -2107,10 +2107,10 @@ namespace eCatIoMmi
 
                         // The engine is launched only when it is not running and monitor-start is
                         // set to 1; a failed launch is logged but start-up still returns true.
-                        if (solnoria.clsCommon.clsSytem.uiMntStart == 1)
+                        if (solnoria.clsCommon.clsSystem.uiMntStart == 1)
                         {//起動スプライン定義
 
-                            if (fnIOExeStart(solnoria.clsCommon.clsSytem.stMntName, solnoria.clsCommon.clsSytem.uiConsole) == false)
+                            if (fnIOExeStart(solnoria.clsCommon.clsSystem.stMntName, solnoria.clsCommon.clsSystem.uiConsole) == false)
                             {
                                 strMsg = Properties.Resources.E1102;
                                 caption = "RSI-ECAT Monitor";
@@ -2192,15 +2192,15 @@ namespace eCatIoMmi
         /// </summary>
         private void fnfirstDisp()
         {
-            if (solnoria.clsCommon.clsSytem.stHdPath01 != "")
+            if (solnoria.clsCommon.clsSystem.stHdPath01 != "")
             {
 
                 if (inMonitorDispFlag == 1)
                 {
                     //初回自動表示かつファイルが有効
-                    if (File.Exists(solnoria.clsCommon.clsSytem.stHdPath01) == true)
+                    if (File.Exists(solnoria.clsCommon.clsSystem.stHdPath01) == true)
                     {
-                        this.lblSelectSlvPath.Text = solnoria.clsCommon.clsSytem.stHdPath01;
+                        this.lblSelectSlvPath.Text = solnoria.clsCommon.clsSystem.stHdPath01;
                         // The grid is opened without the view dialog (argument 0) and only when
                         // definition data has been loaded.
                         if (this.stDefTB.stDefMix != null)
@@ -2209,19 +2209,19 @@ namespace eCatIoMmi
                     }
                     else
                     {
-                        string strPathChk = string.Format(Properties.Resources.E5014, solnoria.clsCommon.clsSytem.stHdPath01);
+                        string strPathChk = string.Format(Properties.Resources.E5014, solnoria.clsCommon.clsSystem.stHdPath01);
                         const string caption = "RSI-ECAT Monitor";
 
                         MessageBox.Show(strPathChk, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         fnAddEventLog(Properties.Resources.EVT_5014);
                         //エラーになるので消す
-                        string chSave = solnoria.clsCommon.clsSytem.stHdPath01;
-                        solnoria.clsCommon.clsSytem.stHdPath01 = "";
+                        string chSave = solnoria.clsCommon.clsSystem.stHdPath01;
+                        solnoria.clsCommon.clsSystem.stHdPath01 = "";
 
                         fnbtnEnable();
                         fnMonbtnEnable();
 
-                        solnoria.clsCommon.clsSytem.stHdPath01 = chSave;
+                        solnoria.clsCommon.clsSystem.stHdPath01 = chSave;
 
                     }
 

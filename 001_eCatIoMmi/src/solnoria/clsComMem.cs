@@ -34,7 +34,7 @@ namespace solnoria
         }
 
 
-        public class clsSytem
+        public class clsSystem
         {
             public static string      srAppPath;
             public static int       inShutDown;

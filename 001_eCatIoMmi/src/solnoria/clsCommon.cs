@@ -10,7 +10,7 @@ namespace solnoria
     /// </summary>
     public class clsCommon
     {
-        public class clsSytem
+        public class clsSystem
         {
             public static uint uiMoniCycle;     // モニタ取得周期(ms)
             public static uint uiWindowSize;    // 画面サイズ(%)
@@ -112,40 +112,40 @@ namespace solnoria
                 {
                     inItem = i + 1;
                     inValue = (int)uiVal[i];
-                    return (int)FS.FileIo.Def.E_PGNM.E_SET_RIGTH;
+                    return (int)FS.FileIo.Def.E_PGNM.E_SET_RIGHT;
                 }
             }
-            clsSytem.uiMoniCycle = uiVal[0];
-            clsSytem.uiWindowSize = uiVal[1];
-            clsSytem.uiWriteInp = uiVal[2];
-            clsSytem.uiWriteOut = uiVal[3];
-            clsSytem.uiConsole = uiVal[4];
-            clsSytem.uiMntStart = uiVal[5];
-            clsSytem.uiMntStop = uiVal[6];
-            clsSytem.uiDisableTime = uiVal[7];
+            clsSystem.uiMoniCycle = uiVal[0];
+            clsSystem.uiWindowSize = uiVal[1];
+            clsSystem.uiWriteInp = uiVal[2];
+            clsSystem.uiWriteOut = uiVal[3];
+            clsSystem.uiConsole = uiVal[4];
+            clsSystem.uiMntStart = uiVal[5];
+            clsSystem.uiMntStop = uiVal[6];
+            clsSystem.uiDisableTime = uiVal[7];
             clsIOLog.uiSaveCycle = uiVal[8];
             clsIOLog.uiSaveInp = uiVal[9];
             clsIOLog.uiSaveOut = uiVal[10];
             clsIOLog.uiSaveModeInp = uiVal[11];
             clsIOLog.uiSaveModeOut = uiVal[12];
 
-            clsSytem.stMntName = clsIni.fnIniStr("SYSTEM", "MntName", "");
-            clsSytem.stHdPath01 = clsIni.fnIniStr("SYSTEM", "HdPath01", "");
-            clsSytem.stHdPath02 = clsIni.fnIniStr("SYSTEM", "HdPath02", "");
-            clsSytem.stHdPath03 = clsIni.fnIniStr("SYSTEM", "HdPath03", "");
-            clsSytem.stHdPath04 = clsIni.fnIniStr("SYSTEM", "HdPath04", "");
-            clsSytem.stHdPath05 = clsIni.fnIniStr("SYSTEM", "HdPath05", "");
-            clsSytem.stHdPath06 = clsIni.fnIniStr("SYSTEM", "HdPath06", "");
-            clsSytem.stHdPath07 = clsIni.fnIniStr("SYSTEM", "HdPath07", "");
-            clsSytem.stHdPath08 = clsIni.fnIniStr("SYSTEM", "HdPath08", "");
-            clsSytem.stHdPath09 = clsIni.fnIniStr("SYSTEM", "HdPath09", "");
-            clsSytem.stHdPath10 = clsIni.fnIniStr("SYSTEM", "HdPath10", "");
-            clsSytem.stHdPath11 = clsIni.fnIniStr("SYSTEM", "HdPath11", "");
-            clsSytem.stHdPath12 = clsIni.fnIniStr("SYSTEM", "HdPath12", "");
-            clsSytem.stHdPath13 = clsIni.fnIniStr("SYSTEM", "HdPath13", "");
-            clsSytem.stHdPath14 = clsIni.fnIniStr("SYSTEM", "HdPath14", "");
-            clsSytem.stHdPath15 = clsIni.fnIniStr("SYSTEM", "HdPath15", "");
-            clsSytem.stHdPath16 = clsIni.fnIniStr("SYSTEM", "HdPath16", "");
+            clsSystem.stMntName = clsIni.fnIniStr("SYSTEM", "MntName", "");
+            clsSystem.stHdPath01 = clsIni.fnIniStr("SYSTEM", "HdPath01", "");
+            clsSystem.stHdPath02 = clsIni.fnIniStr("SYSTEM", "HdPath02", "");
+            clsSystem.stHdPath03 = clsIni.fnIniStr("SYSTEM", "HdPath03", "");
+            clsSystem.stHdPath04 = clsIni.fnIniStr("SYSTEM", "HdPath04", "");
+            clsSystem.stHdPath05 = clsIni.fnIniStr("SYSTEM", "HdPath05", "");
+            clsSystem.stHdPath06 = clsIni.fnIniStr("SYSTEM", "HdPath06", "");
+            clsSystem.stHdPath07 = clsIni.fnIniStr("SYSTEM", "HdPath07", "");
+            clsSystem.stHdPath08 = clsIni.fnIniStr("SYSTEM", "HdPath08", "");
+            clsSystem.stHdPath09 = clsIni.fnIniStr("SYSTEM", "HdPath09", "");
+            clsSystem.stHdPath10 = clsIni.fnIniStr("SYSTEM", "HdPath10", "");
+            clsSystem.stHdPath11 = clsIni.fnIniStr("SYSTEM", "HdPath11", "");
+            clsSystem.stHdPath12 = clsIni.fnIniStr("SYSTEM", "HdPath12", "");
+            clsSystem.stHdPath13 = clsIni.fnIniStr("SYSTEM", "HdPath13", "");
+            clsSystem.stHdPath14 = clsIni.fnIniStr("SYSTEM", "HdPath14", "");
+            clsSystem.stHdPath15 = clsIni.fnIniStr("SYSTEM", "HdPath15", "");
+            clsSystem.stHdPath16 = clsIni.fnIniStr("SYSTEM", "HdPath16", "");
 
             clsECat.stNodeName = clsIni.fnIniStr("ECAT", "NodeName", "NodeA");
             clsECat.stPrcsName = clsIni.fnIniStr("ECAT", "PrcsName", "eCatIoMnt");

@@ -31,7 +31,7 @@ namespace solnoria
             int inItem = 0;
             int inValue = 0;
 
-            clsComMem.clsSytem.srAppPath = strDir;
+            clsComMem.clsSystem.srAppPath = strDir;
 
             // INIファイルの読み込み
             inRet = objCommon.fnIniRead(ref strIniPath, ref inItem, ref inValue);
@@ -44,7 +44,7 @@ namespace solnoria
                 {
                     strMsg = string.Format(Resources.E8001, strIniPath, inItem, inValue);
                 }
-                else if (inRet == (int)FS.FileIo.Def.E_PGNM.E_SET_RIGTH)     // [CONFIG]ファイルが有り、項目内容が不正の場合
+                else if (inRet == (int)FS.FileIo.Def.E_PGNM.E_SET_RIGHT)     // [CONFIG]ファイルが有り、項目内容が不正の場合
                 {
                     strMsg = string.Format(Resources.E8002, strIniPath, inItem, inValue);
                 }
