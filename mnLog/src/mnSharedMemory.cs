@@ -281,7 +281,7 @@ public class mnSharedMemory
 		{
 			return bTop;
 		}
-        bTop = (Byte*)((IntPtr)m_memAreaPointer);
+        bTop = (Byte*)m_memAreaPointer;
 		return bTop;
 	}
 
@@ -429,7 +429,7 @@ public class mnSharedMemory
         }
         // The copy runs byte by byte, so nSize must not exceed the bytes readable from the source
         // pointer.
-        Byte* bWriteDat = (Byte*)((IntPtr)m_memAreaPointer + nOffset);
+        Byte* bWriteDat = (Byte*)(m_memAreaPointer + nOffset);
         m_Mutex.WaitOne(-1, true);
         for (int i = 0; i < nSize; i++)
         {
@@ -500,7 +500,7 @@ public class mnSharedMemory
         }
 		// Only the bounds of the view are checked here, and the destination buffer must hold nSize
 		// bytes.
-		Byte* bReadDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+		Byte* bReadDat = (Byte*)m_memAreaPointer;
         bReadDat = (Byte*)((IntPtr)bReadDat + nOffset);
 		m_Mutex.WaitOne(-1, true);
         for (int i = 0; i < nSize; i++)
@@ -535,7 +535,7 @@ public class mnSharedMemory
         {
             return -3;
         }
-		Byte* bReadDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+		Byte* bReadDat = (Byte*)m_memAreaPointer;
 		// The read is not done under the mutex, and unaligned offsets are read as they stand.
 		uiDat = (UInt64)(*(Int64*)(&bReadDat[nOffset]));
 		return 0;
@@ -559,7 +559,7 @@ public class mnSharedMemory
 		{
 			return -4;
 		}
-		Byte* bWriteDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+		Byte* bWriteDat = (Byte*)m_memAreaPointer;
 		*(Int64*)(&bWriteDat[nOffset]) = (Int64)uiDat;
 		return 0;
 	}
@@ -584,8 +584,8 @@ public class mnSharedMemory
             {
                 return -3;
             }
-            Byte* bReadDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
-            uiDat = (UInt32)(*(UInt32*)(&bReadDat[nOffset]));
+            Byte* bReadDat = (Byte*)m_memAreaPointer;
+            uiDat = *(UInt32*)(&bReadDat[nOffset]);
             return 0;
         }
 
@@ -609,7 +609,7 @@ public class mnSharedMemory
             {
                 return -4;
             }
-		    Byte* bWriteDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+		    Byte* bWriteDat = (Byte*)m_memAreaPointer;
 			*(Int32*)(&bWriteDat[nOffset]) = (Int32)uiDat;
 			return 0;
 		}
@@ -635,7 +635,7 @@ public class mnSharedMemory
         {
             return -3;
         }
-		Byte* bReadDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+		Byte* bReadDat = (Byte*)m_memAreaPointer;
 		uiDat = *(UInt16*)(&bReadDat[nOffset]);
 		return 0;
 	}
@@ -660,7 +660,7 @@ public class mnSharedMemory
     	{
     	    return -4;
     	}
-    	Byte* bWriteDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+    	Byte* bWriteDat = (Byte*)m_memAreaPointer;
     	*(UInt16*)(&bWriteDat[nOffset]) = uiDat;
     	return 0;
     }
@@ -685,8 +685,8 @@ public class mnSharedMemory
         {
             return -3;
         }
-		Byte* bReadDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
-		uiDat = (Byte)(*(Byte*)(&bReadDat[nOffset]));
+		Byte* bReadDat = (Byte*)m_memAreaPointer;
+		uiDat = *(Byte*)(&bReadDat[nOffset]);
 		return 0;
 	}
 
@@ -708,7 +708,7 @@ public class mnSharedMemory
     	{
     	    return -4;
     	}
-    	Byte* bWriteDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+    	Byte* bWriteDat = (Byte*)m_memAreaPointer;
     	*(Byte*)(&bWriteDat[nOffset]) = uiDat;
     	return 0;
 	}
@@ -732,8 +732,8 @@ public class mnSharedMemory
         {
             return -3;
         }
-		Byte* bReadDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
-		uiDat = (Int64)(*(Int64*)(&bReadDat[nOffset]));
+		Byte* bReadDat = (Byte*)m_memAreaPointer;
+		uiDat = *(Int64*)(&bReadDat[nOffset]);
 		return 0;
 	}
 
@@ -755,7 +755,7 @@ public class mnSharedMemory
 		{
 			return -4;
 		}
-		Byte* bWriteDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+		Byte* bWriteDat = (Byte*)m_memAreaPointer;
 		*(Int64*)(&bWriteDat[nOffset]) = uiDat;
 		return 0;
 	}
@@ -779,8 +779,8 @@ public class mnSharedMemory
 		{
 			return -3;
 		}
-		Byte* bReadDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
-		uiDat = (Int32)(*(Int32*)(&bReadDat[nOffset]));
+		Byte* bReadDat = (Byte*)m_memAreaPointer;
+		uiDat = *(Int32*)(&bReadDat[nOffset]);
 		return 0;
 	}
 
@@ -802,7 +802,7 @@ public class mnSharedMemory
 		{
 			return -4;
 		}
-		Byte* bWriteDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+		Byte* bWriteDat = (Byte*)m_memAreaPointer;
 		*(Int32*)(&bWriteDat[nOffset]) = uiDat;
 		return 0;
 	}
@@ -826,7 +826,7 @@ public class mnSharedMemory
 		{
 			return -3;
 		}
-		Byte* bReadDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+		Byte* bReadDat = (Byte*)m_memAreaPointer;
 		uiDat = *(Int16*)(&bReadDat[nOffset]);
 		return 0;
 	}
@@ -849,7 +849,7 @@ public class mnSharedMemory
 		{
 			return -4;
 		}
-		Byte* bWriteDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+		Byte* bWriteDat = (Byte*)m_memAreaPointer;
 		*(Int16*)(&bWriteDat[nOffset]) = uiDat;
 		return 0;
     }
@@ -874,7 +874,7 @@ public class mnSharedMemory
         {
             return -3;
         }
-		Byte* bReadDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+		Byte* bReadDat = (Byte*)m_memAreaPointer;
 		uiDat = *(SByte*)(&bReadDat[nOffset]);
 		return 0;
 	}
@@ -899,7 +899,7 @@ public class mnSharedMemory
     	{
     	    return -4;
     	}
-		Byte* bWriteDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+		Byte* bWriteDat = (Byte*)m_memAreaPointer;
 		*(SByte*)(&bWriteDat[nOffset]) = uiDat;
 		return 0;
     }
@@ -925,7 +925,7 @@ public class mnSharedMemory
         {
             return -3;
         }
-		Byte* bReadDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+		Byte* bReadDat = (Byte*)m_memAreaPointer;
 		// The char is read as a raw 16-bit UTF-16 code unit, the same layout fnWriteMemory uses.
 		uiDat = (Char)(*(UInt16*)(&bReadDat[nOffset]));
 		return 0;
@@ -951,7 +951,7 @@ public class mnSharedMemory
     	{
     	    return -4;
     	}
-    	Byte* bWriteDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+    	Byte* bWriteDat = (Byte*)m_memAreaPointer;
     	*(Char*)(&bWriteDat[nOffset]) = uiDat;
     	return 0;
     }
@@ -975,9 +975,9 @@ public class mnSharedMemory
         {
             return -3;
         }
-		Byte* bReadDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+		Byte* bReadDat = (Byte*)m_memAreaPointer;
 		// The 8 bytes are reinterpreted as an IEEE double without any conversion.
-		uiDat = (double)(*(double*)(&bReadDat[nOffset]));
+		uiDat = *(double*)(&bReadDat[nOffset]);
 		return 0;
 	}
 
@@ -999,7 +999,7 @@ public class mnSharedMemory
     	{
     	    return -4;
     	}
-    	Byte* bWriteDat = (Byte*)((void*)(IntPtr)m_memAreaPointer);
+    	Byte* bWriteDat = (Byte*)m_memAreaPointer;
         *(double*)(&bWriteDat[nOffset]) = uiDat;
         return 0;
 	}

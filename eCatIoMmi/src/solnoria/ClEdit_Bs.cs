@@ -1598,7 +1598,7 @@ namespace solnoria
                     }
                     // The row address is the absolute buffer index written as 8 upper-case hex
                     // digits.
-                    if (dnt % (uint)16 == 0)
+                    if (dnt % 16 == 0)
                     {
                         srsb.Append(string.Format("{0:X8}", dnt));         /* ACh */
                         srsb.Append(" : ");
@@ -1625,7 +1625,7 @@ namespace solnoria
                         }
                     }
                     /* Ôûðó¯asciiðo·é */
-                    if ((dnt + 1) % (uint)16 == 0)
+                    if ((dnt + 1) % 16 == 0)
                     {
                         srsb.Append("   ");
                         srsb.Append(srAscii + Environment.NewLine);     // üB

@@ -294,7 +294,7 @@ namespace solnoria
             {
                 // On failure the stored state is left as it was, and a message with a fixed prefix
                 // is returned instead.
-                return "[UnkwonError in fnGetLastErrorMsg] " + ex.Message; ;
+                return "[UnkwonError in fnGetLastErrorMsg] " + ex.Message;
             }
 
 
@@ -316,7 +316,7 @@ namespace solnoria
             }
             catch (Exception ex)
             {
-                return "[UnkwonError in fnGetLastExceptType] " + ex.Message; ;
+                return "[UnkwonError in fnGetLastExceptType] " + ex.Message;
             }
 
 

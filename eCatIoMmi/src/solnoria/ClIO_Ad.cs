@@ -336,7 +336,7 @@ namespace solnoria
                 if (ulRet != ClErrCd.erSuccess)
                 {
                     // エラー編集
-                    ulRet = clsErr.fnGetErr(usWrtTpTx, (Exception)null, usRetIO);
+                    ulRet = clsErr.fnGetErr(usWrtTpTx, null, usRetIO);
                     srMsg = clsBs.fnGetLastErr(ref usFnc, ref usExp, ref usLcl);
                     srType = clsBs.fnGetLastExceptType();
                     clsErr.fnSetErr(usFnc, usExp, usLcl, srMsg, srType);
@@ -353,7 +353,7 @@ namespace solnoria
                 if (sSrcLen > uiSize)
                 {
                     // エラー編集
-                    ulRet = clsErr.fnGetErr(usWrtTpTx, (Exception)null, usRetIO);
+                    ulRet = clsErr.fnGetErr(usWrtTpTx, null, usRetIO);
 
                     return ulRet;
                 }
@@ -477,7 +477,7 @@ namespace solnoria
                 if (ulRet != ClErrCd.erSuccess)
                 {
                     // エラー編集
-                    ulRet = clsErr.fnGetErr(usWrtTpBn, (Exception)null, usRetIO);
+                    ulRet = clsErr.fnGetErr(usWrtTpBn, null, usRetIO);
                     srMsg = clsBs.fnGetLastErr(ref usFnc, ref usExp, ref usLcl);
                     srType = clsBs.fnGetLastExceptType();
                     clsErr.fnSetErr(usFnc, usExp, usLcl, srMsg, srType);
@@ -493,7 +493,7 @@ namespace solnoria
                 if (sSrcLen > uiSize)
                 {
                     // エラー編集
-                    ulRet = clsErr.fnGetErr(usWrtTpBn, (Exception)null, usRetIO);
+                    ulRet = clsErr.fnGetErr(usWrtTpBn, null, usRetIO);
 
                     return ulRet;
                 }
@@ -640,7 +640,7 @@ namespace solnoria
                 if (ulRet != ClErrCd.erSuccess)
                 {
                     // エラー編集
-                    ulRet = clsErr.fnGetErr(usWrtStrt, (Exception)null, usRetIO);
+                    ulRet = clsErr.fnGetErr(usWrtStrt, null, usRetIO);
                     srMsg = clsEd.fnGetLastErr(ref usFnc, ref usExp, ref usLcl);
                     srType = clsEd.fnGetLastExceptType();
                     clsErr.fnSetErr(usFnc, usExp, usLcl, srMsg, srType);
@@ -760,7 +760,7 @@ namespace solnoria
                 if (ulRet != ClErrCd.erSuccess)
                 {
                     // エラー編集
-                    ulRet = clsErr.fnGetErr(usRedStrt, (Exception)null, usRetIO);
+                    ulRet = clsErr.fnGetErr(usRedStrt, null, usRetIO);
                     srMsg = clsEd.fnGetLastErr(ref usFnc, ref usExp, ref usLcl);
                     srType = clsEd.fnGetLastExceptType();
                     clsErr.fnSetErr(usFnc, usExp, usLcl, srMsg, srType);
@@ -835,7 +835,7 @@ namespace solnoria
                 if (inOffst < 0)
                 {
                     // 戻り値
-                    ulong ulRet_ = clsErr.fnGetErr(usRead, (Exception)null, usRetIO);
+                    ulong ulRet_ = clsErr.fnGetErr(usRead, null, usRetIO);
                     return ulRet_;
                 }
                 // 指定サイズがマイナス
@@ -843,7 +843,7 @@ namespace solnoria
                 if (inSize < 0)
                 {
                     // 戻り値
-                    ulong ulRet_ = clsErr.fnGetErr(usRead, (Exception)null, usRetIO);
+                    ulong ulRet_ = clsErr.fnGetErr(usRead, null, usRetIO);
                     return ulRet_;
                 }
 
@@ -860,7 +860,7 @@ namespace solnoria
                 if (clsFS.Length < inOffst + inSize)
                 {
                     // 戻り値
-                    ulong ulRet_ = clsErr.fnGetErr(usRead, (Exception)null, usRetIO);
+                    ulong ulRet_ = clsErr.fnGetErr(usRead, null, usRetIO);
                     return ulRet_;
                 }
 
@@ -909,11 +909,11 @@ namespace solnoria
         /// <summary>
         /// ファイルを指定した期間で消す
         /// </summary>
-        /// <param name="srFolderParh">消すファイルのディレクトリパス</param>
+        /// <param name="srFolderPath">消すファイルのディレクトリパス</param>
         /// <param name="srDate">依存する日付</param>
         /// <param name="uiTerm">依存した日付からuiTerm日前を計算し、その翌日より前に作成されたファイルを消す</param>
         /// <returns>関数終了コード</returns>
-        public ulong fnFileDelCrt(string srFolderParh, string srDate, uint uiTerm)
+        public ulong fnFileDelCrt(string srFolderPath, string srDate, uint uiTerm)
         {
             ushort usRetIO = 0;
             string[] srPath = null;
@@ -925,10 +925,10 @@ namespace solnoria
                 usRetIO = 1;
                 // The folder path may be at most 247 characters. A longer path is rejected as step
                 // 1 before any file system access.
-                if (srFolderParh.Length > byDirMAX)
+                if (srFolderPath.Length > byDirMAX)
                 {
                     // 戻り値
-                    ulong ulRet_ = clsErr.fnGetErr(usDelCrt, (Exception)null, usRetIO);
+                    ulong ulRet_ = clsErr.fnGetErr(usDelCrt, null, usRetIO);
                     return ulRet_;
                 }
 
@@ -936,7 +936,7 @@ namespace solnoria
                 usRetIO = 2;
                 // The file list is read before the date is parsed, so a missing folder is reported
                 // as step 2 even when srDate is also malformed.
-                srPath = Directory.GetFiles(srFolderParh);
+                srPath = Directory.GetFiles(srFolderPath);
                 usRetIO = 3;
                 // srDate must match "yyyy/MM/dd" exactly. Any other form throws and is reported as
                 // step 3, and no files are deleted.
@@ -971,7 +971,7 @@ namespace solnoria
                 usRetIO = 8;
                 // Subfolders are handled recursively with the same date and term. The folders
                 // themselves are never deleted, only the files in them.
-                srDir = Directory.GetDirectories(srFolderParh);
+                srDir = Directory.GetDirectories(srFolderPath);
                 usRetIO = 9;
                 foreach (string srName in srDir)
                 {
@@ -1033,7 +1033,7 @@ namespace solnoria
                 if (ulRtn != ClErrCd.erSuccess)
                 {
                     // エラー編集
-                    ulRet = clsErr.fnGetErr(usIniRdlo, (Exception)null, usRetIO);
+                    ulRet = clsErr.fnGetErr(usIniRdlo, null, usRetIO);
                     srMsg = clsBs.fnGetLastErr(ref usFnc, ref usExp, ref usLcl);
                     srType = clsBs.fnGetLastExceptType();
                     clsErr.fnSetErr(usFnc, usExp, usLcl, srMsg, srType);
@@ -1125,7 +1125,7 @@ namespace solnoria
                 if (ulRtn != ClErrCd.erSuccess)
                 {
                     // エラー編集
-                    ulRet = clsErr.fnGetErr(usIniRdul, (Exception)null, usRetIO);
+                    ulRet = clsErr.fnGetErr(usIniRdul, null, usRetIO);
                     srMsg = clsBs.fnGetLastErr(ref usFnc, ref usExp, ref usLcl);
                     srType = clsBs.fnGetLastExceptType();
                     clsErr.fnSetErr(usFnc, usExp, usLcl, srMsg, srType);
