@@ -61,8 +61,7 @@ namespace eCatIoMmi
         // -----------------------------------------------------------------------
         public frmMaintenance(ref eCSlvDef stDefTB, ref mnSharedMemory clsSha)
         {
-            // eCSlvDef is a class or struct not shown here. If it is a struct, this keeps a
-            // snapshot taken when the form is built.
+            // eCSlvDef is a class, so this form shares the caller's object.
             stDfTB = stDefTB;
             ReqMailTB_M = new eCatRequestMail.eCatMsg();
             ErrMsgTB_M = new eCatRequestMail.LoadErrMsg();
